@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+
+/// <summary>
+/// Simple is 0, so it is the default for new fields.
+/// </summary>
+[Serializable]
+public enum ColorCorrectionMode {
+	Simple = 0,
+	Advanced = 1,
+}

@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+
+/// <summary>
+/// X, Y and Z match Vector3 component indices 0, 1 and 2.
+/// </summary>
+[Serializable]
+public enum ConstraintAxis {
+	X = 0,
+	Y = 1,
+	Z = 2,
+}

@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+
+/// <summary>
+/// The values 1, 2 and 4 are not consecutive, and zero names no member.
+/// </summary>
+[Serializable]
+public enum DofBlurriness {
+	Low = 1,
+	High = 2,
+	VeryHigh = 4,
+}

@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+
+/// <summary>
+/// Thin is 0, so it is the default for new fields.
+/// </summary>
+[Serializable]
+public enum EdgeDetectMode {
+	Thin = 0,
+	Thick = 1,
+}

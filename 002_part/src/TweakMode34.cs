@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+
+/// <summary>
+/// Basic is 0, so it is the default for new fields.
+/// </summary>
+[Serializable]
+public enum TweakMode34 {
+	Basic = 0,
+	Complex = 1,
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+
+[Serializable]
+public class loadingscreen : MonoBehaviour {
+
+	public virtual void Start() {
+		loadingStated = false;
+	}
+
+	/// <summary>
+	/// The flag stops LoadLevel from running more than once, since OnGUI can fire several times per
+	/// frame.
+	/// </summary>
+	public virtual void OnGUI() {
+		if(loadingStated == false) {
+			loadingStated = true;
+			Application.LoadLevel(@global.LoadingLevel);
+		}
+	}
+
+	public virtual void Update() {
+	}
+
+	public virtual void Main() {
+	}
+
+	public Transform barfg;
+	AsyncOperation async;
+	bool loadingStated;
+}

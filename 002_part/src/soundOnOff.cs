@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class soundOnOff : MonoBehaviour
+	{
+		public Texture2D SoundOn;
+		public Texture2D SoundOff;
+		public int Padding = 5;
+		public virtual void Start()
+		{
+		}
+		/// <summary>
+		/// The button shows the icon for the state it switches to; its x offset always uses
+		/// SoundOn's width, so both icons should share a size.
+		/// </summary>
+		public virtual void OnGUI()
+		{
+			if (@global.g_AudioOnOff)
+			{
+				if (GUI.Button(new Rect((float)(Screen.width - this.SoundOn.width - this.Padding), (float)this.Padding, (float)this.SoundOff.width, (float)this.SoundOff.height), this.SoundOff))
+				{
+					@global.g_AudioOnOff = false;
+					AudioListener.pause = true;
+				}
+			}
+			else if (GUI.Button(new Rect((float)(Screen.width - this.SoundOn.width - this.Padding), (float)this.Padding, (float)this.SoundOn.width, (float)this.SoundOn.height), this.SoundOn))
+			{
+				@global.g_AudioOnOff = true;
+				AudioListener.pause = false;
+			}
+		}
+	}
