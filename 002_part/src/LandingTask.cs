@@ -1,0 +1,5 @@
+public enum LandingTask {
+	LANDING_ON_CARRIER = 0,
+	LANDING_TRAINING_TARGET = 1,
+	REFUELED = 2,
+}

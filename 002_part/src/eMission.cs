@@ -1,0 +1,5 @@
+public enum eMission {
+	TAKE_OFF = 0,
+	LANDING = 1,
+	REFUEL = 2,
+}
