@@ -19,6 +19,8 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static string pendingLevel;
 		public static int frameCount;
+		// What the physics step of the next frame delivers (collisions, triggers), after FixedUpdate.
+		public static Action physicsEvents;
 
 		public static IReadOnlyList<GameObject> Objects => objects;
 		public static void RegisterScene(string name, Action build) => scenes[name] = build;
@@ -42,6 +44,7 @@ namespace UnityEngine
 		{
 			objects.Clear();
 			pendingLevel = null;
+			physicsEvents = null;
 			frameCount = 0;
 			Time.time = 0;
 			Time.timeScale = 1;
@@ -73,6 +76,9 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Run(Running(), null);
 			if (Time.timeScale > 0) Run(Running(), "FixedUpdate");
+			var events = physicsEvents;
+			physicsEvents = null;
+			events?.Invoke();
 			Run(Running(), "Update");
 			foreach (var a in Running().OfType<Animation>().ToList()) a.Advance(Time.deltaTime);
 			Run(Running(), "OnGUI");
