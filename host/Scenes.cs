@@ -113,7 +113,8 @@ public static class Scenes
 			var spot = level == 1 ? new Vector3(i * 10 - 15, 20, -40) : new Vector3(i * 100 - 150, 300, 3000);
 			cruise.start_points[i] = Make("start_point" + i, carrierObject, spot);
 			cruise.start_rots[i] = Make("start_rot" + i, carrierObject, spot);
-			cruise.start_cameras[i] = Make("start_camera" + i, carrierObject, spot + new Vector3(0, 8, 33));
+			// Behind the jet on the deck; ahead of it and aside in the air, to watch it fly by.
+			cruise.start_cameras[i] = Make("start_camera" + i, carrierObject, spot + (level == 1 ? new Vector3(0, 8, 33) : new Vector3(30, 0, -300)));
 		}
 		for (int i = 0; i < 5; i++)
 			cruise.ACStartPoints[i] = Make("waypoint" + i, null, new Vector3(5000 * (float)Math.Cos(i * 1.2566), 0, 5000 * (float)Math.Sin(i * 1.2566)));

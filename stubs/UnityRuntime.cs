@@ -31,7 +31,7 @@ namespace UnityEngine
 			if (!scenes.ContainsKey(name)) throw new ArgumentException("no scene " + name);
 			pendingLevel = null;
 			objects.Clear();
-			Application.loadedLevelName = name;
+			Application.loadedLevelName = scenes.Keys.First(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
 			building = true;
 			try { scenes[name](); }
 			finally { building = false; }
