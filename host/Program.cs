@@ -47,10 +47,10 @@ public static class Program
 		{
 			case "frames": Frames(int.Parse(w[1])); break;
 			case "key":
-				var key = Enum.Parse<KeyCode>(w[1], true);
-				Input.Press(key);
+				var keys = w[1].Split('+').Select(k => Enum.Parse<KeyCode>(k, true)).ToList();
+				keys.ForEach(Input.Press);
 				Frames(w.Length > 2 ? int.Parse(w[2]) : 1);
-				Input.Release(key);
+				keys.ForEach(Input.Release);
 				Frames(1);
 				break;
 			case "tilt":

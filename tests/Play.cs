@@ -50,9 +50,12 @@ public static class Play
 	public static void ToMenu() => Do("send logo loadMainMenu", "frames 1");
 
 	// From the logo through the menu to the mission's level, as far as the given camera state.
-	public static void Level(int mission, int cameraState = 1, params (string key, object value)[] saved)
+	public static void Level(int mission, int cameraState = 1, params (string key, object value)[] saved) => Level(mission, cameraState, false, saved);
+
+	public static void Level(int mission, int cameraState, bool touch, params (string key, object value)[] saved)
 	{
 		Start(saved.Append(("Mission", mission)).ToArray());
+		if (touch) Application.platform = RuntimePlatform.Android;
 		ToMenu();
 		Do("send ButtonStart StartGame", "frames 2");
 		for (int i = 0; i < 600 && Jet.cameraState != cameraState; i++) Engine.Frame();
@@ -64,6 +67,7 @@ public static class Play
 	public static T Get<T>(string path) where T : class => GameObject.Find(path).GetComponent<T>();
 	public static GameObject Object(string name) => Engine.Objects.First(o => o.name == name);
 	public static ui_receiver Hud => Get<ui_receiver>("HUD_NGUI");
-	public static T Field<T>(object target, string name) =>
-		(T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+	public static T Field<T>(object target, string name) => (T)Private(target, name).GetValue(target);
+	public static void SetField(object target, string name, object value) => Private(target, name).SetValue(target, value);
+	static FieldInfo Private(object target, string name) => target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
 }
