@@ -102,7 +102,7 @@ namespace UnityEngine
 			foreach (var s in states.Values.Where(s => s.enabled))
 			{
 				s.time += s.speed * dt;
-				if (s.time >= 0 && s.time <= s.length) continue;
+				if (s.speed == 0 || s.time >= 0 && s.time <= s.length) continue;
 				if (s.wrapMode == WrapMode.Loop) s.time = Mathf.Repeat(s.time, s.length);
 				else { s.enabled = false; s.time = 0; }
 			}
