@@ -224,6 +224,7 @@ public static class Scenes
 		(storm.weatherCommandPromptUseable, storm.timeScrollBarUseable) = (true, true);
 		(storm.weatherChanceSpring, storm.weatherChanceSummer, storm.weatherChanceFall, storm.weatherChanceWinter) = (20, 20, 20, 20);
 		storm.moonPhaseCalculator = 1;
-		storm.moonPhase1 = new Material { name = "moonPhase1" };
+		for (int phase = 1; phase <= 9; phase++)
+			typeof(UniStormWeatherSystem_JS).GetField("moonPhase" + phase).SetValue(storm, new Material { name = "moonPhase" + phase });
 	}
 }
