@@ -9,7 +9,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112 }
 
 	public class Rigidbody : Component
 	{
@@ -49,7 +49,6 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Collider thisCollider, otherCollider;
-		public Vector3 point;
 	}
 
 	public class Collision
@@ -59,7 +58,7 @@ namespace UnityEngine
 		public GameObject gameObject => contacts[0].otherCollider.gameObject;
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
 	public class AnimationState
 	{
@@ -160,7 +159,7 @@ namespace UnityEngine
 
 	public class LensFlare : Behaviour { }
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox = 1, SolidColor = 2 }
 
 	public class Camera : Behaviour
 	{
@@ -174,7 +173,7 @@ namespace UnityEngine
 		public float minEmission, maxEmission;
 	}
 
-	public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
+	public enum FogMode { Linear = 1, Exponential = 2 }
 
 	public static class RenderSettings
 	{

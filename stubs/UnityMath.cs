@@ -130,7 +130,6 @@ namespace UnityEngine
 				return new Vector3(Mathf.Repeat(ex * Mathf.Rad2Deg, 360), Mathf.Repeat(ey * Mathf.Rad2Deg, 360), Mathf.Repeat(ez * Mathf.Rad2Deg, 360));
 			}
 		}
-		public override string ToString() => eulerAngles.ToString();
 	}
 
 	public struct Matrix4x4
@@ -157,8 +156,6 @@ namespace UnityEngine
 			this[0, 0] * v.x + this[0, 1] * v.y + this[0, 2] * v.z,
 			this[1, 0] * v.x + this[1, 1] * v.y + this[1, 2] * v.z,
 			this[2, 0] * v.x + this[2, 1] * v.y + this[2, 2] * v.z);
-
-		public Vector3 MultiplyPoint(Vector3 v) => MultiplyVector(v) + new Vector3(this[0, 3], this[1, 3], this[2, 3]);
 	}
 
 	public static class Mathf

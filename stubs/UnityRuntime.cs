@@ -134,9 +134,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public TouchPhase phase;
-		public Vector2 position;
 	}
 
 	public struct AccelerationEvent
@@ -199,8 +197,7 @@ namespace UnityEngine
 
 	public enum RuntimePlatform
 	{
-		OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, OSXDashboardPlayer, WindowsWebPlayer, WindowsEditor,
-		IPhonePlayer, Android, LinuxPlayer
+		OSXEditor, OSXPlayer, OSXWebPlayer, OSXDashboardPlayer, WindowsWebPlayer, WindowsEditor, IPhonePlayer, Android
 	}
 
 	public static class Application
@@ -237,7 +234,6 @@ namespace UnityEngine
 		static System.Random generator = new System.Random();
 		public static int seed { set => generator = new System.Random(value); }
 		public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
-		public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
 	}
 
 	public static class Debug
@@ -263,7 +259,6 @@ namespace UnityEngine
 			File.WriteAllLines(path, all.Select(p => p.Key + "\t" + p.Value));
 		}
 
-		public static bool HasKey(string key) => Get(key) != null;
 		public static int GetInt(string key, int defaultValue = 0) => int.TryParse(Get(key), out var v) ? v : defaultValue;
 		public static float GetFloat(string key, float defaultValue = 0) =>
 			float.TryParse(Get(key), NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : defaultValue;

@@ -104,10 +104,12 @@ public class FlightTests
 		Assert.Equal(0.3f, Play.Get<AudioSource>("Player").volume, 3);
 	}
 
-	[Fact]
-	public void J9_airborne_missions_fly_by_with_the_second_sound_for_9_s_then_turn_gravity_on()
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void J9_airborne_missions_fly_by_with_the_second_sound_for_9_s_then_turn_gravity_on(int mission)
 	{
-		Play.Level(1, 2);
+		Play.Level(mission, 2);
 		var flyBy = (AudioSource)Play.Object("Player").GetComponents(typeof(AudioSource))[1];
 		Assert.True(flyBy.isPlaying);
 		Assert.Equal(0.9f, flyBy.pitch);

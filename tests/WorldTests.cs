@@ -184,7 +184,7 @@ public class WorldTests
 
 		Play.Do("key F12");
 		Assert.False(Play.Field<bool>(storm, "commandPromptActive"));
-		Input.touches = new[] { new Touch { phase = TouchPhase.Began }, new Touch { fingerId = 1, phase = TouchPhase.Moved } };
+		Input.touches = new[] { new Touch { phase = TouchPhase.Began }, new Touch { phase = TouchPhase.Moved } };
 		Play.Do("frames 1");
 		Assert.True(Play.Field<bool>(storm, "commandPromptActive"));
 	}
