@@ -82,7 +82,8 @@ public static class Program
 			case "contact":
 				var fighter = Required(Fighter(), "fighter");
 				var part = fighter.transform.Find(w[1]).GetComponent<Collider>();
-				var other = (GameObject.Find(w[2]) ?? new GameObject(w[2])).GetComponent<Collider>() ?? new GameObject(w[2]).AddComponent<Collider>();
+				var otherObject = GameObject.Find(w[2]) ?? new GameObject(w[2]);
+				var other = otherObject.GetComponent<Collider>() ?? otherObject.AddComponent<Collider>();
 				var collision = new Collision { contacts = new[] { new ContactPoint { thisCollider = part, otherCollider = other } }, relativeVelocity = new Vector3(0, 0, w.Length > 3 ? F(w[3]) : 10) };
 				Engine.physicsEvents = () => fighter.SendMessage("OnCollisionEnter", collision, SendMessageOptions.DontRequireReceiver);
 				Frames(1);

@@ -9,7 +9,11 @@ public static class Scenes
 	public static void Register()
 	{
 		Engine.RegisterScene("logo", () => Add<logoScreen>(Make("logo")));
-		Engine.RegisterScene("Loading", () => Add<loadingscreen>(Make("loading")).barfg = Make("bar_fg", Find("loading")).transform);
+		Engine.RegisterScene("Loading", () =>
+		{
+			var loading = Add<loadingscreen>(Make("loading"));
+			loading.barfg = Make("bar_fg", loading.gameObject).transform;
+		});
 		Engine.RegisterScene("MainMenu", MainMenu);
 		for (int level = 1; level <= 3; level++)
 		{
