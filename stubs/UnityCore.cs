@@ -24,8 +24,6 @@ namespace UnityEngine
 			else if (obj is GameObject go) go.Destroy();
 		}
 
-		public static Object Instantiate(Object original) => Instantiate(original, Vector3.zero, Quaternion.identity);
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			var clone = ((GameObject)original).Clone(null);
@@ -139,7 +137,6 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
-		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
 
 		// Calls the method on each component: with the value when it takes one parameter, without
 		// it when it takes none.
