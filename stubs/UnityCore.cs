@@ -123,10 +123,9 @@ namespace UnityEngine
 		}
 
 		public Component[] GetComponents(Type type) => Typed(type, components);
-		public Component[] GetComponentsInChildren(Type type) =>
-			Typed(type, transform.Subtree().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components));
-		public T GetComponentInChildren<T>() where T : class =>
-			transform.Subtree().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components).OfType<T>().FirstOrDefault();
+		IEnumerable<Component> ActiveInChildren() => transform.Subtree().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components);
+		public Component[] GetComponentsInChildren(Type type) => Typed(type, ActiveInChildren());
+		public T GetComponentInChildren<T>() where T : class => ActiveInChildren().OfType<T>().FirstOrDefault();
 
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Animation animation => GetComponent<Animation>();
