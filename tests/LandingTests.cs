@@ -86,13 +86,16 @@ public class LandingTests
 		Assert.Equal(0, global.MissionCompleted);
 	}
 
+	// Tutorial2 for landing, tutorial3 for refuelling.
 	[Theory]
-	[InlineData(0, true)]
-	[InlineData(1, true)]
-	[InlineData(2, false)]
-	public void Tutorial2_shows_unless_this_and_the_previous_rank_have_landing_unlocked(int rank, bool shown)
+	[InlineData(1, 0, true)]
+	[InlineData(1, 1, true)]
+	[InlineData(1, 2, false)]
+	[InlineData(2, 2, true)]
+	[InlineData(2, 3, false)]
+	public void Tutorials_2_and_3_show_unless_this_and_the_previous_rank_have_the_mission_unlocked(int mission, int rank, bool shown)
 	{
-		Play.Level(1, 1, ("PilotCount", 1), ("PilotRank0", rank));
+		Play.Level(mission, 1, ("PilotCount", 1), ("PilotRank0", rank));
 		Play.Do("frames 2");
 		Assert.Equal(shown, Play.Object("bg").activeSelf);
 	}

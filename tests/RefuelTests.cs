@@ -166,14 +166,4 @@ public class RefuelTests
 		Play.Do("frames 30");
 		Assert.True(Play.Object("step4").activeSelf && Play.Object("btnEnd").activeSelf);
 	}
-
-	[Theory]
-	[InlineData(2, true)]
-	[InlineData(3, false)]
-	public void Tutorial3_shows_unless_this_and_the_previous_rank_have_refuelling_unlocked(int rank, bool shown)
-	{
-		Play.Level(2, 1, ("PilotCount", 1), ("PilotRank0", rank));
-		Play.Do("frames 2");
-		Assert.Equal(shown, Play.Object("bg").activeSelf);
-	}
 }
