@@ -56,7 +56,7 @@ public static class Scenes
 		foreach (var t in new[] { typeof(Collider), typeof(UIButton), typeof(UIButtonScale), typeof(UISprite), typeof(ButtonKeyStartHover), typeof(ButtonStartGame) })
 			start.AddComponent(t);
 		var pilots = Add<ButtonGoto>(Make("ButtonPilots", main));
-		Add<PilotList>(Make("PilotList", pilotSelect));
+		Add<PilotList>(pilotSelect);
 		Add<UIScrollBar>(Make("ScrollBar", pilotSelect));
 		var back = Add<ButtonGotoEx>(Make("ButtonBack", pilotSelect));
 		back.btnBackground = Make("Background", back.gameObject);

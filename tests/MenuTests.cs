@@ -56,11 +56,12 @@ public class MenuTests
 		Play.Start(prefs);
 		Play.ToMenu();
 		Play.Do("send ButtonPilots OnClick");
+		Assert.Equal(new[] { "A (rank 0)", "B (rank 1)", "C (rank 2)" }, Play.Get<PilotList>("PilotSelectWindow").entries);
 		Play.Get<UIScrollBar>("ScrollBar").scrollValue = 0.7f;
 		Play.Do("send ButtonBack OnClick");
 		Assert.Equal("CAB", string.Concat(global.Pilots.Select(p => p.name)));
 		Assert.Equal(0, global.CurrentPilot);
-		Assert.Equal(new[] { "C (rank 2)", "A (rank 0)", "B (rank 1)" }, Play.Object("PilotList").GetComponent<PilotList>().entries);
+		Assert.Equal(new[] { "C (rank 2)", "A (rank 0)", "B (rank 1)" }, Play.Object("PilotSelectWindow").GetComponent<PilotList>().entries);
 		Assert.Equal(0, Play.Object("ScrollBar").GetComponent<UIScrollBar>().scrollValue);
 
 		Play.Start(prefs);
@@ -76,7 +77,7 @@ public class MenuTests
 		Play.ToMenu();
 		Play.Do("send ButtonPilots OnClick", "send ButtonBack OnClick");
 		Assert.Equal("ABC", string.Concat(global.Pilots.Select(p => p.name)));
-		Assert.Empty(Play.Object("PilotList").GetComponent<PilotList>().entries);
+		Assert.Equal(new[] { "A (rank 0)", "B (rank 1)", "C (rank 2)" }, Play.Object("PilotSelectWindow").GetComponent<PilotList>().entries);
 	}
 
 	[Fact]

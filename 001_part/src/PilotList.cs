@@ -13,4 +13,9 @@ public class PilotList : MonoBehaviour {
 		}
 	}
 
+	// Window.Open sends this to the window it shows.
+	void OnRefresh () {
+		Refresh ();
+	}
+
 }
