@@ -57,14 +57,14 @@ public class FlightTests
 	}
 
 	[Theory]
-	[InlineData(1, new[] { 4, 5, 6, 9, 11 }, 0)]
-	[InlineData(2, new[] { 1 }, 2)]
-	[InlineData(3, new[] { 2, 3, 12 }, 0)]
-	public void The_saved_weather_picks_the_forecast_and_the_fog(int sunRain, int[] forecasts, int fog)
+	[InlineData(1, new[] { 4, 5, 6, 9, 11 }, new[] { 0 })]
+	[InlineData(2, new[] { 1 }, new[] { 2 })]
+	[InlineData(3, new[] { 2, 3, 12 }, new[] { 0, 1 })]
+	public void The_saved_weather_picks_the_forecast_and_the_fog(int sunRain, int[] forecasts, int[] fogs)
 	{
 		Play.Level(0, 0, ("WeatherSunRain", sunRain));
 		Assert.Contains(Play.Get<UniStormWeatherSystem_JS>("UniStormSystem").weatherForecaster, forecasts);
-		Assert.Equal(fog, global.WeatherClearFog);
+		Assert.Contains(global.WeatherClearFog, fogs);
 	}
 
 	[Fact]

@@ -47,8 +47,9 @@ public class LandingTests
 	public void J17_the_airframe_hitting_the_deck_explodes_shatters_and_only_the_first_crash_counts()
 	{
 		Play.Level(1);
-		Play.Do("contact body roof 30");
+		Play.Do("velocity 0 -30 -80", "contact body roof 30");
 		Assert.Equal((-3, 3), (global.MissionCompleted, Play.Jet.cameraState));
+		Assert.All(Enumerable.Range(0, 3), i => Assert.Equal(new Vector3(0, -30, -80), Play.Object("wreck" + i).rigidbody.velocity));
 		Assert.False(Play.Object("fighter_model").activeSelf || Play.Object("jet_engine").activeSelf || Play.Object("shadow").activeSelf);
 		Assert.True(Play.Object("broken_fighter0").activeSelf);
 		Assert.Null(Hud);

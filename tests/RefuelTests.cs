@@ -109,13 +109,29 @@ public class RefuelTests
 		Body.totalTorque = Vector3.zero;
 		Play.Do("tilt 0 -0.75 -0.7", "frames 1");
 		var local = Play.Fighter.transform.InverseTransformDirection(Body.totalTorque);
-		Assert.Equal(3000 * 0.3f * 0.1f, local.x, 0);
+		Assert.Equal(3000 * 0.4f * 0.4f * 0.5f * 0.1f, local.x, 0);
 		var elevator = Play.Jet.GetAnimation()["elevetor_down"];
 		Assert.True(elevator.enabled && elevator.speed == 0);
 
 		Body.totalTorque = Vector3.zero;
 		Play.Do("tilt 0.5 -0.1 -0.7", "frames 1");
 		Assert.Equal(3000 * 0.25f * 0.1f, Play.Fighter.transform.InverseTransformDirection(Body.totalTorque).z, 0);
+	}
+
+	[Fact]
+	public void Inside_the_tilt_range_the_pitch_rate_grows_with_the_tilt_and_beyond_it_both_ways_are_capped_alike()
+	{
+		Play.Level(2, 1, true);
+		float Pitch(float y)
+		{
+			Play.Do("tilt 0 -0.1 -0.7", "frames 1");
+			Body.totalTorque = Vector3.zero;
+			Play.Do($"tilt 0 {y} -0.7", "frames 1");
+			return Play.Fighter.transform.InverseTransformDirection(Body.totalTorque).x;
+		}
+		Assert.True(0 < Pitch(-0.25f) && Pitch(-0.25f) < Pitch(-0.45f) && Pitch(-0.45f) < Pitch(-0.7f));
+		Assert.True(0 < -Pitch(0.05f) && -Pitch(0.05f) < -Pitch(0.25f) && -Pitch(0.25f) < -Pitch(0.35f));
+		Assert.Equal((Pitch(-0.7f), Pitch(-0.7f)), (Pitch(-0.95f), -Pitch(0.35f)));
 	}
 
 	[Fact]

@@ -94,8 +94,7 @@ public class CarrierCruise : MonoBehaviour
 				{
 					this.uniStorm.weatherForecaster = 12;
 				}
-				// Range(0, 1) with ints always returns 0, so fog stays 0 in this branch.
-				@global.WeatherClearFog = UnityEngine.Random.Range(0, 1);
+				@global.WeatherClearFog = UnityEngine.Random.Range(0, 2);
 				break;
 			}
 			}

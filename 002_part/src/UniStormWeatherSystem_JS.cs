@@ -462,9 +462,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         {
             if (this.weatherChanceSummer == 80)
             {
-                // Summer's 80 setting rolls 80..119, forty values instead of the twenty other
-                // seasons get. A summer 80 therefore matches half as often as 80 in other seasons.
-                this.weatherOdds = UnityEngine.Random.Range(80, 120);
+                this.weatherOdds = UnityEngine.Random.Range(80, 100);
             }
             if (this.weatherChanceSummer == 60)
             {
@@ -764,8 +762,8 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.monthCounter = (int)(this.monthCounter + 1);
         }
         // A change needs weatherOdds to equal the configured chance exactly. Per roll that is 1 in
-        // 80 for a setting of 20, 1 in 60 for 40, 1 in 40 for 60, 1 in 20 for 80, and 1 in 40 for
-        // summer's 80. So a higher setting means more frequent changes. weatherOdds is not cleared
+        // 80 for a setting of 20, 1 in 60 for 40, 1 in 40 for 60, 1 in 20 for 80. So a higher
+        // setting means more frequent changes. weatherOdds is not cleared
         // after a match, so the change repeats every time stormCounter climbs back to 13, until a
         // later hourly roll misses.
         if (!this.staticWeather)

@@ -1181,7 +1181,7 @@ public class fighter : UnityEngine.MonoBehaviour
 	{
 		if(!(upDown <= 0))
 		{
-			this.anim["elevetor_down"].time = this.anim["elevetor_up"].length * t;
+			this.anim["elevetor_down"].time = this.anim["elevetor_down"].length * t;
 			this.anim["elevetor_down"].speed = 0;
 			this.anim.CrossFade("elevetor_down");
 			this.anim["flaps_left_up"].time = this.anim["flaps_left_up"].length * t;

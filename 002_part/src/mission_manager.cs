@@ -69,7 +69,7 @@ public class mission_manager : MonoBehaviour{
 				brokenFighter.transform.rotation = transform.rotation;
 				// Each rigidbody is given the fighter's velocity, so the wreck keeps moving the
 				// way the plane was flying.
-				Rigidbody[] rigidbodies = GetComponentsInChildren(typeof(Rigidbody)) as Rigidbody[];
+				Rigidbody[] rigidbodies = brokenFighter.GetComponentsInChildren(typeof(Rigidbody)) as Rigidbody[];
 				if(rigidbodies != null){
 					for(int i = 0; i < rigidbodies.Length; i++)
 						rigidbodies[i].velocity = rigidbody.velocity;

@@ -74,9 +74,9 @@ public class touch_control : MonoBehaviour
 		newDirX1 = newDirX1/10.0f;
 		if(newDirX<start_dir_x){
 			upDown += 1;
-			if(newDirX<=min_dir_x){
+			if(newDirX>=min_dir_x){
 				pitchSpeedDelta = Mathf.Abs(newDirX1-start_dir_x);
-				pitchSpeedDelta *= ElevetorSensitive;
+				pitchSpeedDelta = pitchSpeedDelta*pitchSpeedDelta * ElevetorSensitive;
 				pitchDelta = Mathf.Abs(newDirX-start_dir_x)/dir_x_range;
 			}
 			else{
@@ -108,7 +108,7 @@ public class touch_control : MonoBehaviour
 		else if(upDown<0){
 			if(rec_elevetorUpDown >=0)
 				rec_elevetorUpDown = -0.1f;
-			else if(rec_elevetorUpDown < -1)
+			else if(rec_elevetorUpDown <= -1)
 				rec_elevetorUpDown = -1.0f;
 			else
 				rec_elevetorUpDown -= 0.1f;
