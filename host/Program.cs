@@ -88,7 +88,16 @@ public static class Program
 				Engine.physicsEvents = () => fighter.SendMessage("OnCollisionEnter", collision, SendMessageOptions.DontRequireReceiver);
 				Frames(1);
 				break;
-			case "show": Console.WriteLine(Show(Required(GameObject.Find(w[1]), w[1]))); break;
+			case "touch":
+				Input.touches = new Touch[int.Parse(w[1])];
+				Frames(1);
+				Input.touches = new Touch[0];
+				break;
+			case "show":
+				var shown = GameObject.Find(w[1]);
+				var type = shown == null ? new[] { typeof(global), typeof(GameObject) }.SelectMany(a => a.Assembly.GetTypes()).FirstOrDefault(t => t.Name == w[1]) : null;
+				Console.WriteLine(type != null ? type.Name + ":" + Members(null, type, BindingFlags.Static) : Show(Required(shown, w[1])));
+				break;
 			default: throw new ArgumentException("unknown command " + w[0]);
 		}
 	}
@@ -113,12 +122,19 @@ public static class Program
 		_ => Convert.ToString(v, Invariant),
 	};
 
-	// The object's active flag, pose and its components' public fields.
+	// Public fields and simple-valued public properties, of an instance or of a type (static).
+	static string Members(object target, Type type, BindingFlags scope) =>
+		string.Concat(type.GetFields(BindingFlags.Public | scope).Select(fi => " " + fi.Name + "=" + Text(fi.GetValue(target)))
+			.Concat(type.GetProperties(BindingFlags.Public | scope)
+				.Where(p => p.Name != "name" && p.GetIndexParameters().Length == 0 && (p.PropertyType.IsValueType || p.PropertyType == typeof(string)))
+				.Select(p => " " + p.Name + "=" + Text(p.GetValue(target)))));
+
+	// The object's active flag, pose and its components' members; an Animation's playing clips.
 	public static string Show(GameObject go)
 	{
 		var lines = new[] { $"{go.name} active={go.activeInHierarchy} position={go.transform.position} rotation={go.transform.eulerAngles}" }
-			.Concat(go.GetComponents(typeof(Component)).Where(c => !(c is Transform)).Select(c => "  " + c.GetType().Name + ":"
-				+ string.Concat(c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(fi => " " + fi.Name + "=" + Text(fi.GetValue(c))))));
+			.Concat(go.GetComponents(typeof(Component)).Where(c => !(c is Transform)).Select(c => "  " + c.GetType().Name + ":" + Members(c, c.GetType(), BindingFlags.Instance)
+				+ (c is Animation a ? " clips=[" + string.Join(", ", a.States.Where(s => s.enabled).Select(s => $"{s.name} time={s.time} speed={s.speed}")) + "]" : "")));
 		return string.Join(Environment.NewLine, lines);
 	}
 }

@@ -93,7 +93,7 @@ public static class Scenes
 		var dialogs = MakeAll(panel, false, "PausePanel", "HowToPlayWindow", "ConfirmExitDlg", "ConfirmRestartDlg");
 		(ui.GameHudPanel, ui.PausePanel, ui.HowToPlayWindow, ui.ConfirmExitDlg, ui.ConfirmRestartDlg) = (hud, dialogs[0], dialogs[1], dialogs[2], dialogs[3]);
 		var results = MakeAll(panel, false, "WinResult", "CrashResult", "TimeOutResult");
-		foreach (var result in results) Add<AudioSource>(Make("UIPanel (Window)", result));
+		foreach (var result in results) Add<AudioSource>(Make("UIPanel (Window)", result)).loop = true; // the results' music
 		var legacyPause = Add<pauseMenu>(Make("PauseMenu"));
 		(legacyPause.GameHudPanel, legacyPause.PausePanel) = (hud, dialogs[0]);
 
@@ -186,6 +186,7 @@ public static class Scenes
 		foreach (var t in new[] { typeof(collision_detection), typeof(keyboard_control), typeof(touch_control), typeof(accelerometer), typeof(throttle_control), typeof(fuelConnectionDetector) })
 			f.AddComponent(t);
 		for (int i = 0; i < 5; i++) Add<AudioSource>(f).clip.length = 2;
+		f.GetComponent<AudioSource>().loop = true;
 		var model = Make("fighter_model", f);
 		Add<Animation>(model);
 		Make("stall_pullup_point", f, new Vector3(0, 0, -6));
@@ -194,6 +195,7 @@ public static class Scenes
 		var engine = Make("jet_engine", f, new Vector3(0, 0, 7));
 		Add<jet_engine>(engine).AirPlane = f;
 		for (int i = 0; i < 3; i++) Add<AudioSource>(engine);
+		engine.GetComponent<AudioSource>().loop = true;
 		foreach (var flame in MakeAll(engine, true, "Core Flame", "Flickering Flare", "Outer Glow", "Smoke")) Add<ParticleEmitter>(flame);
 		script.hook = Make("hook", f, new Vector3(0, -1, 6));
 		script.il78 = tanker;
@@ -219,6 +221,7 @@ public static class Scenes
 		(storm.rain, storm.snow, storm.windyLeaves, storm.butterflies, storm.mistCloud) =
 			(Part("Rain", typeof(ParticleEmitter)), Part("Snow", typeof(ParticleEmitter)), Part("WindyLeaves", typeof(ParticleEmitter)), Part("Butterflies", typeof(ParticleEmitter)), Part("MistCloud", typeof(ParticleEmitter)));
 		(storm.rainSound, storm.windSound, storm.windSnowSound) = (Part("RainSound", typeof(AudioSource)), Part("WindSound", typeof(AudioSource)), Part("WindSnowSound", typeof(AudioSource)));
+		foreach (var sound in new[] { storm.rainSound, storm.windSound, storm.windSnowSound }) sound.audio.loop = true;
 		(storm.sun, storm.moon) = ((Light)Part("Sun", typeof(Light)).GetComponent(typeof(Light)), (Light)Part("MoonLight", typeof(Light)).GetComponent(typeof(Light)));
 		storm.snowObject = Shown("SnowObject");
 		storm.cameraThing = player;
@@ -228,6 +231,10 @@ public static class Scenes
 		(storm.weatherCommandPromptUseable, storm.timeScrollBarUseable) = (true, true);
 		(storm.weatherChanceSpring, storm.weatherChanceSummer, storm.weatherChanceFall, storm.weatherChanceWinter) = (20, 20, 20, 20);
 		storm.moonPhaseCalculator = 1;
+		// A distinct placeholder colour in each colour field, so the bands by time of day tell apart.
+		var colours = typeof(UniStormWeatherSystem_JS).GetFields().Where(f => f.FieldType == typeof(Color)).ToList();
+		for (int i = 0; i < colours.Count; i++)
+			colours[i].SetValue(storm, new Color((i + 1f) / colours.Count, 1 - (float)i / colours.Count, i % 3 / 2f));
 		for (int phase = 1; phase <= 9; phase++)
 			typeof(UniStormWeatherSystem_JS).GetField("moonPhase" + phase).SetValue(storm, new Material { name = "moonPhase" + phase });
 	}

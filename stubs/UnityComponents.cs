@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's built-in components. Physics is not simulated: a Rigidbody
 // keeps its velocity and adds up the forces and torques it is given; wheel contact and collisions
-// come from the host. Animation states advance each frame; audio, rendering, lights, cameras and
-// particles keep their state only.
+// come from the host. Animation states and the playing sounds advance each frame; rendering,
+// lights, cameras and particles keep their state only.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +42,9 @@ namespace UnityEngine
 
 	public class WheelCollider : Collider
 	{
-		public bool isGrounded;
+		bool touching;
+		// The host sets the contact; a disabled wheel is never grounded.
+		public bool isGrounded { get => enabled && touching; set => touching = value; }
 		public float brakeTorque, steerAngle;
 	}
 
@@ -115,13 +117,22 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public float volume = 1, pitch = 1, delay;
-		public bool mute, isPlaying;
+		float level = 1, played;
+		public float pitch = 1, delay;
+		public bool mute, isPlaying, loop;
 		public AudioClip clip = new AudioClip();
-		public void Play() { isPlaying = true; delay = 0; }
-		public void Play(ulong delaySamples) { isPlaying = true; delay = delaySamples / 44100f; }
-		public void PlayDelayed(float seconds) { isPlaying = true; delay = seconds; }
+		public float volume { get => level; set => level = Mathf.Clamp01(value); }
+		public void Play() => PlayDelayed(0);
+		public void Play(ulong delaySamples) => PlayDelayed(delaySamples / 44100f);
+		public void PlayDelayed(float seconds) { isPlaying = true; delay = seconds; played = 0; }
 		public void Stop() => isPlaying = false;
+
+		// A source that does not loop stops once its delay and its clip have played; a paused
+		// listener holds playback.
+		internal void Advance(float dt)
+		{
+			if (isPlaying && !loop && !AudioListener.pause && (played += dt) >= delay + clip.length) isPlaying = false;
+		}
 	}
 
 	public static class AudioListener

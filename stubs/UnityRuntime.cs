@@ -81,6 +81,7 @@ namespace UnityEngine
 			events?.Invoke();
 			Run(Running(), "Update");
 			foreach (var a in Running().OfType<Animation>().ToList()) a.Advance(Time.deltaTime);
+			foreach (var a in Running().OfType<AudioSource>().ToList()) a.Advance(0.02f); // sound runs in real time
 			Run(Running(), "OnGUI");
 			Input.EndFrame();
 			if (pendingLevel != null) LoadScene(pendingLevel);

@@ -182,6 +182,8 @@ public class FlightTests
 		Assert.Same(Play.Object("AircraftCarrierLiaoNing").transform, Play.Fighter.transform.parent);
 		Play.Do("ground off", "frames 1");
 		Assert.Null(Play.Fighter.transform.parent);
+		Play.Do("key G", "ground on", "frames 1");
+		Assert.False(Play.Jet.grounded);
 	}
 
 	[Fact]
@@ -282,6 +284,9 @@ public class FlightTests
 		Assert.Equal(0.01f, Play.Fighter.GetComponent<throttle_control>().ThrottleValue, 3);
 		Play.Do("frames 60");
 		Assert.Equal(0.5f, Play.Fighter.GetComponent<throttle_control>().ThrottleValue, 3);
+		Play.Do("frames 60");
+		Assert.False(((AudioSource)sounds[1]).isPlaying);
+		Assert.Equal(1 + 0.29f * 0.5f, ((AudioSource)sounds[0]).pitch, 3);
 	}
 
 	[Theory]

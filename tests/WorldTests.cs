@@ -126,11 +126,13 @@ public class WorldTests
 		Play.Level(0);
 		var storm = Storm;
 		var thunder = storm.GetComponent<UniStormThunder_JS>();
-		(storm.monthCounter, storm.temperature, storm.weatherForecaster) = (6, 80, 3);
+		(storm.monthCounter, storm.temperature, storm.weatherForecaster) = (6, 80, 7);
+		Play.Do("frames 1000");
+		storm.weatherForecaster = 3;
 		Play.Do("frames 2");
 		float rain = storm.rain.particleEmitter.minEmission;
 		Play.Do("frames 10");
-		Assert.True(thunder.enabled && storm.rain.particleEmitter.minEmission > rain);
+		Assert.True(thunder.enabled && storm.rain.particleEmitter.minEmission > rain && storm.rainSound.audio.volume > 0);
 		storm.temperature = 20;
 		Play.Do("frames 10");
 		Assert.True(!thunder.enabled && storm.snow.particleEmitter.minEmission > 0);
