@@ -9,7 +9,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112 }
+	public enum RigidbodyConstraints { FreezeRotation = 112 }
 
 	public class Rigidbody : Component
 	{
@@ -60,7 +60,7 @@ namespace UnityEngine
 		public GameObject gameObject => contacts[0].otherCollider.gameObject;
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
+	public enum WrapMode { Once = 1, Loop = 2 }
 
 	public class AnimationState
 	{
@@ -203,7 +203,7 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 1280, height = 720;
+		public static int width = 1280;
 	}
 
 	public class AsyncOperation { }

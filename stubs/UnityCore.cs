@@ -34,7 +34,6 @@ namespace UnityEngine
 		}
 
 		internal Object CloneMembers() => (Object)MemberwiseClone();
-		public override string ToString() => name;
 	}
 
 	public class GameObject : Object
@@ -196,10 +195,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public Animation animation => gameObject.animation;
-		public Renderer renderer => gameObject.renderer;
-		public Camera camera => gameObject.camera;
-		public AudioSource audio => gameObject.audio;
-		public ParticleEmitter particleEmitter => gameObject.particleEmitter;
 	}
 
 	public class Behaviour : Component

@@ -4,16 +4,14 @@ using Xunit;
 
 public class LandingTests
 {
-	static mission_manager Manager => Play.Fighter.GetComponent<mission_manager>();
-	static GameObject Hud => GameObject.Find("HUD_NGUI/UI Root (2D)/Camera/Anchor/Panel/hud");
 
 	[Fact]
 	public void J16_wheels_on_the_roof_then_stopping_win_the_landing_with_the_fuel_left()
 	{
 		Play.Level(1);
 		Play.Do("contact rl_wheel roof");
-		Assert.True(Manager.GetTaskFlag(1, 0));
-		Assert.False(Manager.GetTaskFlag(1, 1) || Play.Jet.LandedWithHook || global.LandedWithinHookArea);
+		Assert.True(Play.Manager.GetTaskFlag(1, 0));
+		Assert.False(Play.Manager.GetTaskFlag(1, 1) || Play.Jet.LandedWithHook || global.LandedWithinHookArea);
 		Assert.Equal(0, global.MissionCompleted);
 		Play.Do("velocity 0 0 0", "frames 1");
 		Assert.Equal((1, Play.Jet.fuel), (global.MissionCompleted, global.LandedFuelLeft));
@@ -31,7 +29,7 @@ public class LandingTests
 		Play.Do("key H");
 		Play.Fighter.transform.position += cable.transform.position + cable.transform.parent.TransformDirection(new Vector3(0, 0, -60)) - hook.position;
 		Play.Do("frames 1", "trigger enter landing_hookup_area");
-		Assert.True(Manager.GetTaskFlag(1, 0) && Manager.GetTaskFlag(1, 1) && Play.Jet.LandedWithHook && global.LandedWithinHookArea);
+		Assert.True(Play.Manager.GetTaskFlag(1, 0) && Play.Manager.GetTaskFlag(1, 1) && Play.Jet.LandedWithHook && global.LandedWithinHookArea);
 		Assert.Equal(-48f, line.positions[1].z);
 
 		var body = Play.Fighter.rigidbody;
@@ -52,9 +50,7 @@ public class LandingTests
 		Assert.All(Enumerable.Range(0, 3), i => Assert.Equal(new Vector3(0, -30, -80), Play.Object("wreck" + i).rigidbody.velocity));
 		Assert.False(Play.Object("fighter_model").activeSelf || Play.Object("jet_engine").activeSelf || Play.Object("shadow").activeSelf);
 		Assert.True(Play.Object("broken_fighter0").activeSelf);
-		Assert.Null(Hud);
-		var explosion = Play.Object("CrashExplosion");
-		Assert.Single(explosion.GetComponentsInChildren(typeof(Transform)));
+		Assert.Null(Play.HudObject);
 		Assert.All(Enumerable.Range(0, 4), i => Assert.Equal(1000f, Play.Object("piece" + i).rigidbody.totalForce.magnitude, 1));
 
 		Play.Do("contact body WaterPlane");

@@ -9,6 +9,9 @@ public class MenuTests
 	{
 		Play.Start(("Mission", 2));
 		Assert.Equal(2, global.Mission);
+		PlayerPrefs.SetInt("Mission", 1);
+		global.Initialize();
+		Assert.Equal(2, global.Mission);
 		Play.Do("send logo loadMainMenu");
 		Assert.Equal(("Loading", "MainMenu"), (Application.loadedLevelName, global.LoadingLevel));
 		Play.Do("frames 1");
@@ -33,16 +36,7 @@ public class MenuTests
 		Assert.Equal((true, false), (start.enabled, back.enabled));
 		Assert.Equal(1, Play.Object("Pressed").GetComponent<UISprite>().depth);
 		Assert.True(Play.Get<UIButton>("ButtonStart").isHovered);
-	}
-
-	[Fact]
-	public void A_collider_in_both_lists_ends_enabled()
-	{
-		Play.Start();
-		Play.ToMenu();
-		var pilots = Play.Get<ButtonGoto>("ButtonPilots");
-		var start = Play.Get<Collider>("ButtonStart");
-		pilots.EnableButtons.Add(start);
+		Play.Get<ButtonGoto>("ButtonPilots").EnableButtons.Add(start);
 		Play.Do("send ButtonPilots OnClick");
 		Assert.True(start.enabled);
 	}

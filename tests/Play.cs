@@ -67,6 +67,8 @@ public static class Play
 	public static T Get<T>(string path) where T : class => GameObject.Find(path).GetComponent<T>();
 	public static GameObject Object(string name) => Engine.Objects.First(o => o.name == name);
 	public static ui_receiver Hud => Get<ui_receiver>("HUD_NGUI");
+	public static GameObject HudObject => GameObject.Find("HUD_NGUI/UI Root (2D)/Camera/Anchor/Panel/hud");
+	public static mission_manager Manager => Fighter.GetComponent<mission_manager>();
 	public static T Field<T>(object target, string name) => (T)Private(target, name).GetValue(target);
 	public static void SetField(object target, string name, object value) => Private(target, name).SetValue(target, value);
 	static FieldInfo Private(object target, string name) => target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);

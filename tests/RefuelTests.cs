@@ -3,7 +3,6 @@ using Xunit;
 
 public class RefuelTests
 {
-	static mission_manager Manager => Play.Fighter.GetComponent<mission_manager>();
 	static Rigidbody Body => Play.Fighter.rigidbody;
 
 	// Behind the tanker at the given forward speed, turned from its heading, into the fuel area.
@@ -32,7 +31,7 @@ public class RefuelTests
 		Assert.Equal(3, Play.Jet.fuelState);
 		Play.Do("frames 30");
 		Assert.Equal((5, 1f), (Play.Jet.fuelState, Play.Jet.fuel));
-		Assert.True(Manager.GetTaskFlag(2, 0) && Manager.GetTaskFlag(2, 1) && Manager.GetTaskFlag(2, 2));
+		Assert.True(Play.Manager.GetTaskFlag(2, 0) && Play.Manager.GetTaskFlag(2, 1) && Play.Manager.GetTaskFlag(2, 2));
 		Assert.Equal(70f, Body.velocity.magnitude, 2);
 		Assert.True(Body.useGravity);
 		Assert.Null(Play.Fighter.transform.parent);
@@ -40,7 +39,7 @@ public class RefuelTests
 
 		Play.Do("contact rl_wheel roof", "velocity 0 0 0", "frames 1");
 		Assert.Equal(1, global.MissionCompleted);
-		Assert.True(Manager.GetTaskFlag(2, 5));
+		Assert.True(Play.Manager.GetTaskFlag(2, 5));
 	}
 
 	[Theory]

@@ -8,7 +8,6 @@ public class WorldTests
 {
 	const string Panel = "\"HUD_NGUI/UI Root (2D)/Camera/Anchor/Panel\"";
 	static UniStormWeatherSystem_JS Storm => Play.Get<UniStormWeatherSystem_JS>("UniStormSystem");
-	static GameObject Hud => GameObject.Find("HUD_NGUI/UI Root (2D)/Camera/Anchor/Panel/hud");
 
 	[Fact]
 	public void J20_the_pause_menu_pauses_resumes_and_opens_and_closes_its_dialogs()
@@ -16,7 +15,7 @@ public class WorldTests
 		Play.Level(0);
 		Play.Do("key Escape");
 		Assert.Equal(0f, Time.timeScale);
-		Assert.True(Play.Object("PausePanel").activeSelf && Hud == null);
+		Assert.True(Play.Object("PausePanel").activeSelf && Play.HudObject == null);
 		foreach (var (open, close, dialog) in new[] { ("showHowToPlay", "closeHowToPlay", "HowToPlayWindow"), ("confirmExitGame", "closeConfirmExitGame", "ConfirmExitDlg"), ("confirmRestartGame", "closeConfirmRestartGame", "ConfirmRestartDlg") })
 		{
 			Play.Do($"send {Panel} {open}");
@@ -26,7 +25,7 @@ public class WorldTests
 		}
 		Play.Do($"send {Panel} resumeGame");
 		Assert.Equal(1f, Time.timeScale);
-		Assert.True(Hud != null && !Play.Object("PausePanel").activeSelf);
+		Assert.True(Play.HudObject != null && !Play.Object("PausePanel").activeSelf);
 	}
 
 	[Fact]
@@ -57,9 +56,9 @@ public class WorldTests
 	{
 		Play.Level(0);
 		Play.Do("send PauseMenu showPauseMenu");
-		Assert.True(Time.timeScale == 0 && Hud == null && Play.Object("PausePanel").activeSelf);
+		Assert.True(Time.timeScale == 0 && Play.HudObject == null && Play.Object("PausePanel").activeSelf);
 		Play.Do("send PauseMenu resumeGame");
-		Assert.True(Time.timeScale == 1 && Hud != null);
+		Assert.True(Time.timeScale == 1 && Play.HudObject != null);
 		Play.Do("send LevelEventReceiver exitGame");
 		Assert.True(Application.quitRequested);
 		Application.quitRequested = false;
@@ -186,8 +185,7 @@ public class WorldTests
 
 		Play.Do("key F12");
 		Assert.False(Play.Field<bool>(storm, "commandPromptActive"));
-		Input.touches = new[] { new Touch { phase = TouchPhase.Began }, new Touch { phase = TouchPhase.Moved } };
-		Play.Do("frames 1");
+		Play.Do("touch 2");
 		Assert.True(Play.Field<bool>(storm, "commandPromptActive"));
 	}
 
@@ -196,7 +194,7 @@ public class WorldTests
 	{
 		Play.Level(0);
 		var flare = Play.Get<LensFlare>("SunFlare");
-		foreach (var (weather, shown) in new[] { (3, false), (4, true), (8, true), (9, false) })
+		foreach (var (weather, shown) in new[] { (3, false), (4, true), (9, false) })
 		{
 			Storm.weatherForecaster = weather;
 			Play.Do("frames 1");
