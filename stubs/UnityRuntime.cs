@@ -80,8 +80,9 @@ namespace UnityEngine
 			physicsEvents = null;
 			events?.Invoke();
 			Run(Running(), "Update");
-			foreach (var a in Running().OfType<Animation>().ToList()) a.Advance(Time.deltaTime);
-			foreach (var a in Running().OfType<AudioSource>().ToList()) a.Advance(0.02f); // sound runs in real time
+			foreach (var b in Running().ToList())
+				if (b is Animation a) a.Advance(Time.deltaTime);
+				else if (b is AudioSource s) s.Advance(0.02f); // sound runs in real time
 			Run(Running(), "OnGUI");
 			Input.EndFrame();
 			if (pendingLevel != null) LoadScene(pendingLevel);

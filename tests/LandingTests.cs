@@ -4,7 +4,6 @@ using Xunit;
 
 public class LandingTests
 {
-
 	[Fact]
 	public void J16_wheels_on_the_roof_then_stopping_win_the_landing_with_the_fuel_left()
 	{
