@@ -229,12 +229,9 @@ public class FlightTests
 	public void J11_W_ramps_the_elevator_and_shift_D_ramps_the_roll()
 	{
 		Play.Level(1);
-		Input.Press(KeyCode.W);
-		Play.Do("frames 9");
-		Assert.Equal(0, Play.Jet.elevetorState);
-		Play.Do("frames 3");
-		Assert.Equal(2, Play.Jet.elevetorState);
-		Input.Release(KeyCode.W);
+		Body.totalTorque = Vector3.zero;
+		Play.Do("key W 3");
+		Assert.Equal(-3000f * (0.1f + 0.2f + 0.3f), Local(Body.totalTorque).x, 0);
 		Body.totalTorque = Vector3.zero;
 		Play.Do("key LeftShift+D 3");
 		Assert.Equal(3000f * (0.1f + 0.2f + 0.3f), Local(Body.totalTorque).z, 0);
@@ -431,9 +428,9 @@ public class FlightTests
 		Play.Level(0);
 		var cruise = Play.Get<CarrierCruise>("AircraftCarrierLiaoNing");
 		var storm = Play.Get<UniStormWeatherSystem_JS>("UniStormSystem");
-		(global.SavedDay, global.SavedHour, global.SavedMinute) = (0, 2, 0);
-		foreach (var (minute, hours) in new[] { (40, 52f), (20, 51.5f), (0, 51f) })
+		foreach (var (saved, minute, hours) in new[] { (0, 40, 52f), (0, 20, 51.5f), (0, 0, 51f), (50, 10, 50.5f) })
 		{
+			(global.SavedDay, global.SavedHour, global.SavedMinute) = (0, 2, saved);
 			(storm.dayCounter, storm.hourCounter, storm.minuteCounter) = (2, 5, minute);
 			cruise.saveFlightHours();
 			Assert.Equal(hours, global.FlightHours);

@@ -63,8 +63,9 @@ public class WorldTests
 		Assert.True(Application.quitRequested);
 		Application.quitRequested = false;
 		global.Mission = 5;
-		Play.Do("send LevelEventReceiver restartGame", "frames 1");
+		Play.Do("click 1240 20", "send LevelEventReceiver restartGame", "frames 1");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
@@ -131,7 +132,7 @@ public class WorldTests
 		Play.Do("frames 2");
 		float rain = storm.rain.particleEmitter.minEmission;
 		Play.Do("frames 10");
-		Assert.True(thunder.enabled && storm.rain.particleEmitter.minEmission > rain && storm.rainSound.audio.volume > 0);
+		Assert.True(rain > 0 && thunder.enabled && storm.rain.particleEmitter.minEmission > rain && storm.rainSound.audio.volume > 0);
 		storm.temperature = 20;
 		Play.Do("frames 10");
 		Assert.True(!thunder.enabled && storm.snow.particleEmitter.minEmission > 0);

@@ -171,10 +171,15 @@ public class CarrierCruise : MonoBehaviour
 		public virtual void saveFlightHours()
 		{
 			// Whole hours since the saved day and hour, then partial minutes round up: 1 to 30
-			// minutes adds 0.5, over 30 adds 1. Example: 2 days, 3 hours, 40 minutes gives 48 + 3
-			// + 1 = 52.
+			// minutes adds 0.5, over 30 adds 1; fewer minutes than saved borrow an hour. Example:
+			// 2 days, 3 hours, 40 minutes gives 48 + 3 + 1 = 52.
 			@global.FlightHours = (this.uniStorm.dayCounter - @global.SavedDay) * 24 + (this.uniStorm.hourCounter - @global.SavedHour);
 			int num = this.uniStorm.minuteCounter - @global.SavedMinute;
+			if (num < 0)
+			{
+				@global.FlightHours -= 1f;
+				num += 60;
+			}
 			if (num > 0 && num <= 30)
 			{
 				@global.FlightHours += 0.5f;

@@ -1043,6 +1043,10 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
             this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
             this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            if (!(this.minRainIntensity > 0))
+            {
+                this.minRainIntensity = (float)(0);
+            }
             if (!(this.minSnowIntensity > 0))
             {
                 this.minSnowIntensity = (float)(0);
@@ -1355,7 +1359,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 {
                     this.fadeStormClouds = (float)(1);
                 }
-                if (!(this.windSound.audio.volume < 0))
+                if (!(this.windSound.audio.volume > 0))
                 {
                     this.windSound.audio.volume = (float)(0);
                 }
@@ -1688,6 +1692,10 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             {
                 this.dynamicSnowFade = (float)(0.25f);
             }
+            if (!(this.minRainIntensity > 0))
+            {
+                this.minRainIntensity = (float)(0);
+            }
             if (!(this.minSnowIntensity > 0))
             {
                 this.minSnowIntensity = (float)(0);
@@ -1805,6 +1813,10 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             if (!(this.dynamicSnowFade > 0.25f))
             {
                 this.dynamicSnowFade = (float)(0.25f);
+            }
+            if (!(this.minRainIntensity > 0))
+            {
+                this.minRainIntensity = (float)(0);
             }
             if (!(this.minSnowIntensity > 0))
             {
@@ -1924,6 +1936,10 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             {
                 this.dynamicSnowFade = (float)(0.25f);
             }
+            if (!(this.minRainIntensity > 0))
+            {
+                this.minRainIntensity = (float)(0);
+            }
             if (!(this.minSnowIntensity > 0))
             {
                 this.minSnowIntensity = (float)(0);
@@ -2042,6 +2058,10 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
             this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
             this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            if (!(this.minRainIntensity > 0))
+            {
+                this.minRainIntensity = (float)(0);
+            }
             if (!(this.minSnowIntensity > 0))
             {
                 this.minSnowIntensity = (float)(0);
@@ -2160,6 +2180,10 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
             this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
             this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            if (!(this.minRainIntensity > 0))
+            {
+                this.minRainIntensity = (float)(0);
+            }
             if (!(this.minSnowIntensity > 0))
             {
                 this.minSnowIntensity = (float)(0);
@@ -2272,6 +2296,10 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             {
                 this.dynamicSnowFade = (float)(0.25f);
             }
+            if (!(this.minRainIntensity > 0))
+            {
+                this.minRainIntensity = (float)(0);
+            }
             if (!(this.minSnowIntensity > 0))
             {
                 this.minSnowIntensity = (float)(0);
@@ -2377,6 +2405,10 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
                 UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+            }
+            if (!(this.minRainIntensity > 0))
+            {
+                this.minRainIntensity = (float)(0);
             }
             if (!(this.minSnowIntensity > 0))
             {
@@ -2619,6 +2651,10 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             if (!(this.dynamicSnowFade > 0.25f))
             {
                 this.dynamicSnowFade = (float)(0.25f);
+            }
+            if (!(this.minRainIntensity > 0))
+            {
+                this.minRainIntensity = (float)(0);
             }
             if (!(this.minSnowIntensity > 0))
             {

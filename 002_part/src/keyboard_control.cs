@@ -101,7 +101,7 @@ public class keyboard_control : MonoBehaviour{
 		else{
 			rec_elevetorUpDown = 0;
 		}
-		fighter_script.ElevetorUpDown((int)rec_elevetorUpDown, 1);
+		fighter_script.ElevetorUpDown(upDown, Mathf.Abs(rec_elevetorUpDown));
 	}
 	
 	public void  AileronControl() {

@@ -19,6 +19,8 @@ public class logoScreen : MonoBehaviour
 		public virtual void loadMainMenu()
 		{
 			Time.timeScale = 1f;
+			AudioListener.pause = false;
+			AudioListener.volume = 1f;
 			@global.LoadingLevel = "MainMenu";
 			// LoadingLevel is set first so the "Loading" scene knows which scene follows.
 			Application.LoadLevel("Loading");

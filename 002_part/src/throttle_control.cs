@@ -101,7 +101,7 @@ public class throttle_control : MonoBehaviour{
 		}
 		
 		
-		if(fighter_script.fuel > 0){
+		if(fighter_script.fuel > 0 && EngineState == 2){
 			// Thrust is negative on local z, which is the model's forward axis.
 			Thrust = -MaxThrust*Throttle2;
 			rigidbody.AddRelativeForce(0, 0, Thrust);
