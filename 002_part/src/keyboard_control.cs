@@ -93,7 +93,7 @@ public class keyboard_control : MonoBehaviour{
 		else if(upDown<0){
 			if(rec_elevetorUpDown >=0)
 				rec_elevetorUpDown = -0.1f;
-			else if(rec_elevetorUpDown < -1)
+			else if(rec_elevetorUpDown <= -1)
 				rec_elevetorUpDown = -1.0f;
 			else
 				rec_elevetorUpDown -= 0.1f;
