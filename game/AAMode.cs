@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
 
 /// <summary>
 /// Values are explicit, 0 to 5, and FXAA2 is the zero default.

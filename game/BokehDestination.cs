@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
 
 /// <summary>
 /// BackgroundAndForeground (3) equals Background | Foreground (1 | 2). No member is zero.

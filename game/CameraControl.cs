@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Chase camera. cameraState 0 is the approach to the start pose, 2 the launch fly-by, 3 the

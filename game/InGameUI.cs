@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Pause menu and its dialogs; each dialog swaps visibility with PausePanel.
@@ -46,7 +45,7 @@ public class InGameUI : MonoBehaviour
 			Time.timeScale = 1f;
 			// Builds "loadLevel1" to "loadLevel3" from missions 0 to 2 and sends it to
 			// LevelEventReceiver, which must have that method.
-			string methodName = RuntimeServices.op_Addition("loadLevel", @global.Mission + 1);
+			string methodName = "loadLevel" + (@global.Mission + 1);
 			this.eventReceiver.SendMessage(methodName);
 		}
 		public virtual void showHowToPlay()

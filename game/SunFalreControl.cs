@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// The sun flare shows only for weatherForecaster values 4 through 8 inclusive.

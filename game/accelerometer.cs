@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Low-pass filtered device tilt, stored in AccelerometerAxis each frame.

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Crash, deck-riding, takeoff, hook-landing and refuelling-entry checks for the player's fighter.

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Engine audio and exhaust setup. It expects at least three AudioSources in order: loop, shutdown,

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Spins 2 degrees per frame and bobs its local y between 2 and 4 at speed units per second.

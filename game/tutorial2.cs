@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Landing tutorial driven by the fighter's camera state. Step is -1 once finished or stopped, and
@@ -158,7 +157,7 @@ public class tutorial2 : MonoBehaviour
 	{
 		// The last step shows End instead of Continue. A step past the end leaves the panel as it
 		// was and only deactivates every step object.
-		if (step == Extensions.get_length(steps) - 1)
+		if (step == steps.Length - 1)
 		{
 			CountingDown = Duration;
 			bg.active = true;
@@ -168,7 +167,7 @@ public class tutorial2 : MonoBehaviour
 			isShowingStep = true;
 			hasShown = true;
 		}
-		else if (step < Extensions.get_length(steps) - 1)
+		else if (step < steps.Length - 1)
 		{
 			CountingDown = Duration;
 			bg.active = true;
@@ -178,7 +177,7 @@ public class tutorial2 : MonoBehaviour
 			isShowingStep = true;
 			hasShown = true;
 		}
-		for (int i = 0; i < Extensions.get_length(steps); i++)
+		for (int i = 0; i < steps.Length; i++)
 		{
 			steps[i].SetActiveRecursively((i == step));
 		}
@@ -192,7 +191,7 @@ public class tutorial2 : MonoBehaviour
 		{
 			return;
 		}
-		for (int i = 0; i < Extensions.get_length(steps); i++)
+		for (int i = 0; i < steps.Length; i++)
 		{
 			steps[i].SetActiveRecursively((false));
 		}
@@ -222,7 +221,7 @@ public class tutorial2 : MonoBehaviour
 		}
 		step += 1;
 		// Running past the last step sets -1, which ends the tutorial.
-		if (step > Extensions.get_length(steps) - 1)
+		if (step > steps.Length - 1)
 		{
 			step = -1;
 		}

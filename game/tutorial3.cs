@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Refuelling tutorial with the same step machine as the landing one, keyed to fuelState and the
@@ -151,7 +150,7 @@ public class tutorial3 : MonoBehaviour
 
 	public virtual void showStep()
 	{
-		if (step == Extensions.get_length(steps) - 1)
+		if (step == steps.Length - 1)
 		{
 			CountingDown = Duration;
 			bg.active = true;
@@ -161,7 +160,7 @@ public class tutorial3 : MonoBehaviour
 			isShowingStep = true;
 			hasShown = true;
 		}
-		else if (step < Extensions.get_length(steps) - 1)
+		else if (step < steps.Length - 1)
 		{
 			CountingDown = Duration;
 			bg.active = true;
@@ -171,7 +170,7 @@ public class tutorial3 : MonoBehaviour
 			isShowingStep = true;
 			hasShown = true;
 		}
-		for (int i = 0; i < Extensions.get_length(steps); i++)
+		for (int i = 0; i < steps.Length; i++)
 		{
 			steps[i].SetActiveRecursively((i == step));
 		}
@@ -183,7 +182,7 @@ public class tutorial3 : MonoBehaviour
 		{
 			return;
 		}
-		for (int i = 0; i < Extensions.get_length(steps); i++)
+		for (int i = 0; i < steps.Length; i++)
 		{
 			steps[i].SetActiveRecursively((false));
 		}
@@ -212,7 +211,7 @@ public class tutorial3 : MonoBehaviour
 			return;
 		}
 		step += 1;
-		if (step > Extensions.get_length(steps) - 1)
+		if (step > steps.Length - 1)
 		{
 			step = -1;
 		}
