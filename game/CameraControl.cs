@@ -30,7 +30,7 @@ public class CameraControl : MonoBehaviour
 
 	UniStormWeatherSystem_JS uniStorm;
 	AudioSource oceanSound;
-	Vector3 vec3;
+	Vector3 flyByStartForward;
 	float sumFlyingPerformanceTime;
 
 	public virtual void Start()
@@ -55,7 +55,7 @@ public class CameraControl : MonoBehaviour
 		float temp_damping = 0;
 		bool closeToTankAircraft = false;
 		// In state 0 damping is 1, so the opening approach glides in slowly.
-		temp_damping = ((this.fighter_script.cameraState != 0)) ? (this.damping) : (1f);
+		temp_damping = ((this.fighter_script.cameraState != cameraStates.INIT)) ? (this.damping) : (1f);
 		if (this.fighter_script.grounded)
 		{
 			factor = 1.5f;
@@ -110,7 +110,7 @@ public class CameraControl : MonoBehaviour
 
 	public virtual void UpdateCamera()
 	{
-		if (this.fighter_script.cameraState == 0)
+		if (this.fighter_script.cameraState == cameraStates.INIT)
 		{
 			Vector3 pos = Follow();
 			// Missions 1 and 2 skip the approach and start the launch fly-by with the second
@@ -123,11 +123,11 @@ public class CameraControl : MonoBehaviour
 				AudioSource aud = auds[1] as AudioSource;
 				aud.pitch = 0.9f;
 				aud.Play();
-				this.vec3 = this.transform.TransformDirection(Vector3.forward);
+				this.flyByStartForward = this.transform.TransformDirection(Vector3.forward);
 			}
 			else if ((Vector3.Distance(this.transform.position, pos) < 2f))
 			{
-				this.fighter_script.cameraState = 1;
+				this.fighter_script.cameraState = cameraStates.MOVING;
 				this.hud.SetActive(true);
 				this.hud_timer.SetActive((global.Mission == 0));
 				this.hud_script = GameObject.Find("HUD_NGUI").GetComponent("ui_receiver") as ui_receiver;
@@ -173,10 +173,10 @@ public class CameraControl : MonoBehaviour
 			this.transform.LookAt(this.target);
 			// Ends when the view has turned past about 97 degrees from the start, a dot below
 			// -0.12, or after 9 seconds.
-			if ((Vector3.Dot(this.vec3, this.transform.TransformDirection(Vector3.forward)) < -0.12f || this.sumFlyingPerformanceTime >= 9f))
+			if ((Vector3.Dot(this.flyByStartForward, this.transform.TransformDirection(Vector3.forward)) < -0.12f || this.sumFlyingPerformanceTime >= 9f))
 			{
 				sumFlyingPerformanceTime = 0;
-				this.fighter_script.cameraState = 1;
+				this.fighter_script.cameraState = cameraStates.MOVING;
 				this.target.gameObject.rigidbody.useGravity = true;
 				this.hud.SetActive(true);
 				this.hud_timer.SetActive(false);
@@ -201,13 +201,13 @@ public class CameraControl : MonoBehaviour
 			}
 			sumFlyingPerformanceTime += Time.deltaTime;
 		}
-		else if (this.fighter_script.cameraState == 3)
+		else if (this.fighter_script.cameraState == cameraStates.LOCKED)
 		{
 			global.MissionCompletedCountingDown -= Time.deltaTime;
 			if (global.MissionCompletedCountingDown <= 0)
 			{
 				global.MissionCompletedCountingDown = 0;
-				this.fighter_script.cameraState = 1;
+				this.fighter_script.cameraState = cameraStates.MOVING;
 			}
 		}
 		else

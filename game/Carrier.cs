@@ -26,13 +26,13 @@ public class Carrier : MonoBehaviour
 			// scattered within 2000 units horizontally at 400 to 500 high.
 			if (@global.WeatherSunRain < 2)
 			{
-				UnityEngine.Object @object = Resources.Load("clouds_grey");
+				UnityEngine.Object cloudPrefab = Resources.Load("clouds_grey");
 				// Both branches pick 1 or 2, since Random.Range with ints excludes the upper
 				// bound.
-				int num = (this.uniStorm.weatherForecaster != 7 && this.uniStorm.weatherForecaster != 8) ? UnityEngine.Random.Range(1, 3) : UnityEngine.Random.Range(1, 3);
-				for (int i = 0; i < num; i++)
+				int cloudCount = (this.uniStorm.weatherForecaster != 7 && this.uniStorm.weatherForecaster != 8) ? UnityEngine.Random.Range(1, 3) : UnityEngine.Random.Range(1, 3);
+				for (int i = 0; i < cloudCount; i++)
 				{
-					UnityEngine.Object.Instantiate(@object, new Vector3((float)UnityEngine.Random.Range(-2000, 2000), (float)UnityEngine.Random.Range(400, 500), (float)UnityEngine.Random.Range(-2000, 2000)), Quaternion.AngleAxis((float)UnityEngine.Random.Range(0, 360), Vector3.up));
+					UnityEngine.Object.Instantiate(cloudPrefab, new Vector3(UnityEngine.Random.Range(-2000, 2000), UnityEngine.Random.Range(400, 500), UnityEngine.Random.Range(-2000, 2000)), Quaternion.AngleAxis(UnityEngine.Random.Range(0, 360), Vector3.up));
 				}
 			}
 			this.TakeOffLeftState(0);
@@ -77,8 +77,7 @@ public class Carrier : MonoBehaviour
 		/// </summary>
 		public virtual void TakeOffLeftState(int state)
 		{
-			int num = state;
-			switch (num)
+			switch (state)
 			{
 			case 0:
 				this.animation.Blend("takeoff_l_down");
@@ -105,8 +104,7 @@ public class Carrier : MonoBehaviour
 		}
 		public virtual void TakeOffRightState(int state)
 		{
-			int num = state;
-			switch (num)
+			switch (state)
 			{
 			case 0:
 				this.animation.Blend("takeoff_r_down");
@@ -162,8 +160,7 @@ public class Carrier : MonoBehaviour
 		/// </summary>
 		public virtual void Elevetor1State(int state)
 		{
-			int num = state;
-			switch (num)
+			switch (state)
 			{
 			case 0:
 				this.animation.Blend("elevetor_1_up");
@@ -185,8 +182,7 @@ public class Carrier : MonoBehaviour
 		}
 		public virtual void Elevetor2State(int state)
 		{
-			int num = state;
-			switch (num)
+			switch (state)
 			{
 			case 0:
 				this.animation.Blend("elevetor_2_up");
@@ -214,7 +210,7 @@ public class Carrier : MonoBehaviour
 		{
 			// Lights are on from hour 0 to 5 and from 17 on; hourCounter is truncated, so 5.9
 			// still counts as night.
-			if ((int)this.uniStorm.hourCounter < 6 || (int)this.uniStorm.hourCounter >= 17)
+			if (this.uniStorm.hourCounter < 6 || this.uniStorm.hourCounter >= 17)
 			{
 				this.TurnOnOffLights(true);
 			}

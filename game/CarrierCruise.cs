@@ -51,20 +51,20 @@ public class CarrierCruise : MonoBehaviour
 				break;
 			case 1:
 			{
-				int num = UnityEngine.Random.Range(0, 5);
-				if (num == 0)
+				int pick = UnityEngine.Random.Range(0, 5);
+				if (pick == 0)
 				{
 					this.uniStorm.weatherForecaster = 4;
 				}
-				else if (num == 1)
+				else if (pick == 1)
 				{
 					this.uniStorm.weatherForecaster = 5;
 				}
-				else if (num == 2)
+				else if (pick == 2)
 				{
 					this.uniStorm.weatherForecaster = 6;
 				}
-				else if (num == 3)
+				else if (pick == 3)
 				{
 					this.uniStorm.weatherForecaster = 9;
 				}
@@ -81,12 +81,12 @@ public class CarrierCruise : MonoBehaviour
 				break;
 			default:
 			{
-				int num2 = UnityEngine.Random.Range(0, 3);
-				if (num2 == 0)
+				int pick = UnityEngine.Random.Range(0, 3);
+				if (pick == 0)
 				{
 					this.uniStorm.weatherForecaster = 2;
 				}
-				else if (num2 == 1)
+				else if (pick == 1)
 				{
 					this.uniStorm.weatherForecaster = 3;
 				}
@@ -112,31 +112,31 @@ public class CarrierCruise : MonoBehaviour
 			this.fighters[@global.Fighter].SetActiveRecursively(true);
 			if (this.il78 != null)
 			{
-				this.il78.transform.Rotate(0f, (float)UnityEngine.Random.Range(0, 360), 0f);
+				this.il78.transform.Rotate(0f, UnityEngine.Random.Range(0, 360), 0f);
 			}
 			// Stored globally so Carrier.Start can set the matching elevator for this take-off
 			// position.
-			int num3 = UnityEngine.Random.Range(0, 4);
-			@global.TakeOffPositionIndex = num3;
+			int startIndex = UnityEngine.Random.Range(0, 4);
+			@global.TakeOffPositionIndex = startIndex;
 			Vector3 position = this.fighters[@global.Fighter].transform.position;
-			position.x = this.start_points[num3].transform.position.x;
+			position.x = this.start_points[startIndex].transform.position.x;
 			this.fighters[@global.Fighter].transform.position = position;
 			// Missions 1 and 2 start airborne: the start point's height is used, gravity is off
 			// and the fighter moves at 100 units/s along the start point's backward axis.
 			if (@global.Mission == 1 || @global.Mission == 2)
 			{
 				position = this.fighters[@global.Fighter].transform.position;
-				position.y = this.start_points[num3].transform.position.y;
+				position.y = this.start_points[startIndex].transform.position.y;
 				this.fighters[@global.Fighter].transform.position = position;
 				this.fighters[@global.Fighter].rigidbody.useGravity = false;
-				this.fighters[@global.Fighter].rigidbody.velocity = this.start_points[num3].transform.TransformDirection(Vector3.forward * -100f);
+				this.fighters[@global.Fighter].rigidbody.velocity = this.start_points[startIndex].transform.TransformDirection(Vector3.forward * -100f);
 			}
 			position = this.fighters[@global.Fighter].transform.position;
-			position.z = this.start_points[num3].transform.position.z;
+			position.z = this.start_points[startIndex].transform.position.z;
 			this.fighters[@global.Fighter].transform.position = position;
-			this.fighters[@global.Fighter].transform.rotation = this.start_rots[num3].transform.rotation;
-			this.player_group.transform.position = this.start_cameras[num3].transform.position;
-			this.player_group.transform.rotation = this.start_cameras[num3].transform.rotation;
+			this.fighters[@global.Fighter].transform.rotation = this.start_rots[startIndex].transform.rotation;
+			this.player_group.transform.position = this.start_cameras[startIndex].transform.position;
+			this.player_group.transform.rotation = this.start_cameras[startIndex].transform.rotation;
 			this.hud_script.IsHookDown = false;
 			// Brake is on only for the deck start of mission 0; BrakeOnOff applies the flag just
 			// set.
@@ -174,17 +174,17 @@ public class CarrierCruise : MonoBehaviour
 			// minutes adds 0.5, over 30 adds 1; fewer minutes than saved borrow an hour. Example:
 			// 2 days, 3 hours, 40 minutes gives 48 + 3 + 1 = 52.
 			@global.FlightHours = (this.uniStorm.dayCounter - @global.SavedDay) * 24 + (this.uniStorm.hourCounter - @global.SavedHour);
-			int num = this.uniStorm.minuteCounter - @global.SavedMinute;
-			if (num < 0)
+			int minutes = this.uniStorm.minuteCounter - @global.SavedMinute;
+			if (minutes < 0)
 			{
 				@global.FlightHours -= 1f;
-				num += 60;
+				minutes += 60;
 			}
-			if (num > 0 && num <= 30)
+			if (minutes > 0 && minutes <= 30)
 			{
 				@global.FlightHours += 0.5f;
 			}
-			else if (num > 30)
+			else if (minutes > 30)
 			{
 				@global.FlightHours += 1f;
 			}
@@ -213,7 +213,7 @@ public class CarrierCruise : MonoBehaviour
 				case 1:
 					// Results wait until cameraState is 1, and the check repeats every frame until
 					// then.
-					if ((int)this.fighter_script.cameraState == 1)
+					if (this.fighter_script.cameraState == cameraStates.MOVING)
 					{
 						Time.timeScale = 0f;
 						this.saveFlightHours();
@@ -231,7 +231,7 @@ public class CarrierCruise : MonoBehaviour
 					}
 					break;
 				case -1:
-					if ((int)this.fighter_script.cameraState == 1)
+					if (this.fighter_script.cameraState == cameraStates.MOVING)
 					{
 						Time.timeScale = 0f;
 						this.saveFlightHours();
@@ -250,7 +250,7 @@ public class CarrierCruise : MonoBehaviour
 				// -2 and -3 both show the crash screen.
 				case -2:
 				case -3:
-					if ((int)this.fighter_script.cameraState == 1)
+					if (this.fighter_script.cameraState == cameraStates.MOVING)
 					{
 						Time.timeScale = 0f;
 						this.saveFlightHours();
@@ -273,26 +273,26 @@ public class CarrierCruise : MonoBehaviour
 		}
 		public virtual void FixedUpdate()
 		{
-			if ((int)this.fighter_script.cameraState == 1)
+			if (this.fighter_script.cameraState == cameraStates.MOVING)
 			{
 				// CruiseSpeed is a per-physics-step distance, and the carrier moves along its
 				// negative forward axis.
-				Vector3 vector = base.transform.forward * -this.CruiseSpeed;
-				base.transform.position += vector;
-				vector.y = 0f;
-				Vector3 right = default(Vector3);
-				right.x = this.ACStartPoints[this.waypoint].transform.position.x - base.transform.position.x;
-				right.y = 0f;
-				right.z = this.ACStartPoints[this.waypoint].transform.position.z - base.transform.position.z;
-				float num = Vector3.Angle(vector, right);
-				Vector3 vector2 = Vector3.Cross(vector, right);
+				Vector3 heading = base.transform.forward * -this.CruiseSpeed;
+				base.transform.position += heading;
+				heading.y = 0f;
+				Vector3 toWaypoint = default(Vector3);
+				toWaypoint.x = this.ACStartPoints[this.waypoint].transform.position.x - base.transform.position.x;
+				toWaypoint.y = 0f;
+				toWaypoint.z = this.ACStartPoints[this.waypoint].transform.position.z - base.transform.position.z;
+				float angle = Vector3.Angle(heading, toWaypoint);
+				Vector3 cross = Vector3.Cross(heading, toWaypoint);
 				// The cross product's y sign chooses the turn side; an exact 180-degree angle
 				// gives a zero cross, so it turns positive rather than stalling.
-				if (vector2.y > 0f || num == 180f)
+				if (cross.y > 0f || angle == 180f)
 				{
 					base.transform.Rotate(0f, this.TurnSpeed * Time.deltaTime, 0f);
 				}
-				else if (vector2.y < 0f)
+				else if (cross.y < 0f)
 				{
 					base.transform.Rotate(0f, -this.TurnSpeed * Time.deltaTime, 0f);
 				}

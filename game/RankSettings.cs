@@ -8,14 +8,14 @@ public class RankSettings
 	public float landingFuel;
 	public float refuelFuel;
 	public bool landingUnlocked;
-	public bool refuelUncocked;
+	public bool refuelUnlocked;
 
-	public RankSettings(float takeOffTimeLimit, float landingFuel, float refuelFuel, bool landingUnlocked, bool refuelUncocked)
+	public RankSettings(float takeOffTimeLimit, float landingFuel, float refuelFuel, bool landingUnlocked, bool refuelUnlocked)
 	{
 		this.takeOffTimeLimit = takeOffTimeLimit;
 		this.landingFuel = landingFuel;
 		this.refuelFuel = refuelFuel;
 		this.landingUnlocked = landingUnlocked;
-		this.refuelUncocked = refuelUncocked;
+		this.refuelUnlocked = refuelUnlocked;
 	}
 }

@@ -613,9 +613,8 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             Touch[] touches = UnityEngine.Input.touches;
             for (int i = 0, len = touches.Length; i < len; i++)
             {
-                Touch ua = new Touch();
-                ua = touches[i];
-                if (ua.phase != TouchPhase.Canceled && ua.phase != TouchPhase.Ended)
+                Touch touch = touches[i];
+                if (touch.phase != TouchPhase.Canceled && touch.phase != TouchPhase.Ended)
                 {
                     fingers = (int)(fingers + 1);
                 }

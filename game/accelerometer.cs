@@ -53,10 +53,8 @@ public class accelerometer : MonoBehaviour
 	{
 		float period = 0;
 		Vector3 acceleration = Vector3.zero;
-		AccelerationEvent evnt;
-		foreach (AccelerationEvent evnt_loopVariable in Input.accelerationEvents)
+		foreach (AccelerationEvent evnt in Input.accelerationEvents)
 		{
-			evnt = evnt_loopVariable;
 			acceleration += (evnt.acceleration * evnt.deltaTime);
 			period += evnt.deltaTime;
 		}

@@ -7,7 +7,7 @@ using UnityEngine;
 [System.Serializable]
 public class collision_detection : MonoBehaviour
 {
-    mission_manager collision_manager_script;
+    mission_manager mission_manager_script;
     fighter fighter_script;
     Carrier carrier_script;
     GameObject thePlayer;
@@ -16,7 +16,7 @@ public class collision_detection : MonoBehaviour
 
     public virtual void Start()
     {
-        collision_manager_script = (mission_manager)this.GetComponent(typeof(mission_manager));
+        mission_manager_script = (mission_manager)this.GetComponent(typeof(mission_manager));
         fighter_script = this.gameObject.GetComponent("fighter") as fighter;
         GameObject tempCarrierObj = GameObject.Find("LiaoNing");
         carrier_script = tempCarrierObj.GetComponent("Carrier") as Carrier;
@@ -30,28 +30,26 @@ public class collision_detection : MonoBehaviour
         if (fighter_script != null)
         {
             // No crash checks during the approach or the launch fly-by.
-            if ((fighter_script.cameraState == 0) || (fighter_script.cameraState == 2))
+            if ((fighter_script.cameraState == cameraStates.INIT) || (fighter_script.cameraState == 2))
             {
                 return;
             }
         }
-        ContactPoint contact_point;
-        foreach (ContactPoint contact_point_loopVariable in collision.contacts)
+        foreach (ContactPoint contact_point in collision.contacts)
         {
-            contact_point = contact_point_loopVariable;
             // Airframe parts hitting water give Crash(-2). Anything else but the connector gives
             // Crash(-3) at any nonzero relative speed.
             if (contact_point.thisCollider.name == "body" || contact_point.thisCollider.name == "f_wing" || contact_point.thisCollider.name == "rudder")
 			{
 				if (contact_point.otherCollider.name == "WaterPlane")
 				{
-					collision_manager_script.Crash(-2);
+					mission_manager_script.Crash(-2);
 				}
 				else if (contact_point.otherCollider.name != "connector")
 				{
 					if (collision.relativeVelocity.magnitude > 0)
 					{
-						collision_manager_script.Crash(-3);
+						mission_manager_script.Crash(-3);
 					}
 				}
 			}
@@ -59,17 +57,17 @@ public class collision_detection : MonoBehaviour
 			{
 				if (contact_point.otherCollider.name == "WaterPlane")
 				{
-					collision_manager_script.Crash(-2);
+					mission_manager_script.Crash(-2);
 				}
 				else if (contact_point.otherCollider.name == "roof")
 				{
 					if (global.Mission == 1)
 					{
-						collision_manager_script.SetTaskFlag((object)1, (object)0, (object)true);
+						mission_manager_script.SetTaskFlag(1, 0, true);
 					}
 					if (global.Mission == 2)
 					{
-						collision_manager_script.SetTaskFlag((object)2, (object)3, (object)true);
+						mission_manager_script.SetTaskFlag(2, 3, true);
 					}
 				}
 			}
@@ -110,10 +108,10 @@ public class collision_detection : MonoBehaviour
                 if (trigger.name == "takeoff_zone_l" || trigger.name == "takeoff_zone_r")
                 {
                     // Entry to a takeoff zone is counted once, and only as the first task.
-                    if (collision_manager_script.TaskIndex == 0 && !collision_manager_script.GetTaskFlag((object)0, (object)0))
+                    if (mission_manager_script.TaskIndex == 0 && !mission_manager_script.GetTaskFlag(0, 0))
                     {
-                        collision_manager_script.SetTaskFlag((object)0, (object)0, (object)true);
-                        collision_manager_script.TaskIndex = 1;
+                        mission_manager_script.SetTaskFlag(0, 0, true);
+                        mission_manager_script.TaskIndex = 1;
                     }
                 }
                 break;
@@ -121,8 +119,8 @@ public class collision_detection : MonoBehaviour
             case 1:
                 if (trigger.name == "landing_hookup_area")
                 {
-                    collision_manager_script.SetTaskFlag((object)1, (object)0, (object)true);
-                    collision_manager_script.SetTaskFlag((object)1, (object)1, (object)true);
+                    mission_manager_script.SetTaskFlag(1, 0, true);
+                    mission_manager_script.SetTaskFlag(1, 1, true);
                     fighter_script.LandedWithHook = true;
                     global.LandedWithinHookArea = true;
                 }
@@ -131,12 +129,12 @@ public class collision_detection : MonoBehaviour
             case 2:
                 if (trigger.name == "landing_hookup_area")
                 {
-                    collision_manager_script.SetTaskFlag((object)2, (object)3, (object)true);
-                    collision_manager_script.SetTaskFlag((object)2, (object)4, (object)true);
+                    mission_manager_script.SetTaskFlag(2, 3, true);
+                    mission_manager_script.SetTaskFlag(2, 4, true);
                     fighter_script.LandedWithHook = true;
                     global.LandedWithinHookArea = true;
                 }
-                else if (trigger.name == "fuelArea" && fighter_script.fuelState == 0)
+                else if (trigger.name == "fuelArea" && fighter_script.fuelState == fuelStates.NOT_IN_FUEL)
                 {
                     Vector3 direction_1 = Vector3.Normalize(fuelAreaIndicator.transform.TransformDirection(Vector3.forward));
                     Vector3 direction_2 = Vector3.Normalize(this.transform.TransformDirection(Vector3.forward));
@@ -164,13 +162,13 @@ public class collision_detection : MonoBehaviour
             {
                 // Lining up needs zone entry done, task (0,1) not yet done, the brake on, and the
                 // same 0.98 heading match as refuelling.
-                if (this.collision_manager_script.TaskIndex == 1 && this.collision_manager_script.GetTaskFlag((object)0, (object)0) && !this.collision_manager_script.GetTaskFlag((object)0, (object)1) && fighter_script.brakeIsOn)
+                if (this.mission_manager_script.TaskIndex == 1 && this.mission_manager_script.GetTaskFlag(0, 0) && !this.mission_manager_script.GetTaskFlag(0, 1) && fighter_script.brakeIsOn)
                 {
 					Vector3 direction_1 = Vector3.Normalize(trigger.gameObject.transform.TransformDirection(Vector3.forward));
 					Vector3 direction_2 = Vector3.Normalize(this.transform.TransformDirection(Vector3.forward));
 					if (Vector3.Dot(direction_1, direction_2) > 0.98f)
 					{
-						this.collision_manager_script.TaskDone();
+						this.mission_manager_script.TaskDone();
 						if (trigger.name == "takeoff_zone_l")
 						{
 							carrier_script.TakeOffLeftState(1);
@@ -196,14 +194,14 @@ public class collision_detection : MonoBehaviour
             if (trigger.name == "takeoff_zone_l" && carrier_script.getTakeoffLState() >= 2)
             {
                 carrier_script.TakeOffLeftState(3);
-                this.collision_manager_script.ResetAllFlags((object)0);
-                this.collision_manager_script.TaskIndex = 0;
+                this.mission_manager_script.ResetAllFlags(0);
+                this.mission_manager_script.TaskIndex = 0;
             }
             else if (trigger.name == "takeoff_zone_r" && carrier_script.getTakeoffRState() >= 2)
             {
                 carrier_script.TakeOffRightState(3);
-                this.collision_manager_script.ResetAllFlags((object)0);
-                this.collision_manager_script.TaskIndex = 0;
+                this.mission_manager_script.ResetAllFlags(0);
+                this.mission_manager_script.TaskIndex = 0;
             }
         }
     }

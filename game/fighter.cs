@@ -208,7 +208,7 @@ public class fighter : UnityEngine.MonoBehaviour
 		
 		this.camera_script = (CameraControl) this.thePlayer.GetComponent("CameraControl");
 		this.camera_script.target = this.transform;
-		this.cameraState = 0;
+		this.cameraState = cameraStates.INIT;
 		this.anim = (UnityEngine.Animation) this.body.GetComponent(typeof(UnityEngine.Animation));
 		// Each control surface has its own animation layer (10 down to 3). Surfaces then play at
 		// the same time without one clip stopping another. The "Once" clips are the deflections,
@@ -500,11 +500,11 @@ public class fighter : UnityEngine.MonoBehaviour
 			this.rigidbody.useGravity = false;
 			this.rigidbody.velocity = UnityEngine.Vector3.zero;
 			this.gameObject.transform.parent = this.il78.transform;
-			this.fuelState = 2;
+			this.fuelState = fuelStates.LOCK_ELEVETOR_DOWN;
 		}
 		else
 		{
-			if(this.fuelState == 2)
+			if(this.fuelState == fuelStates.LOCK_ELEVETOR_DOWN)
 			{
 				// Velocity is zeroed every step because the jet is moved only through its local
 				// transform while attached. Physics motion would fight that.
@@ -546,7 +546,7 @@ public class fighter : UnityEngine.MonoBehaviour
 				{
 					this.rigidbody.useGravity = true;
 					this.gameObject.transform.parent = null;
-					this.fuelState = 0;
+					this.fuelState = fuelStates.NOT_IN_FUEL;
 				}
 			}
 			else
@@ -589,7 +589,7 @@ public class fighter : UnityEngine.MonoBehaviour
 						// of 200.
 						this.rigidbody.velocity = this.transform.TransformDirection(UnityEngine.Vector3.forward * -70);
 						this.throttle.SetActiveRecursively(true);
-						this.fuelState = 5;
+						this.fuelState = fuelStates.REFUEL_DONE;
 					}
 					else
 					{

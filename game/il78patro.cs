@@ -13,7 +13,7 @@ public class il78patro : MonoBehaviour {
 	/// tanker turns only while cameraState is 1.
 	/// </summary>
 	public virtual void Update() {
-		if((fighter_script.cameraState == 1)) {
+		if((fighter_script.cameraState == cameraStates.MOVING)) {
 			transform.Rotate(0, (speed * Time.deltaTime), 0);
 		}
 	}

@@ -24,7 +24,7 @@ public class mission_manager : MonoBehaviour{
 		fighter_script = GetComponent("fighter") as fighter;
 		// Tasks refers to the same array as the selected per-mission array, so flags set through
 		// SetTaskFlag are seen through Tasks as well.
-		ResetAllFlags((int)global.Mission);
+		ResetAllFlags(global.Mission);
 		switch(global.Mission){
 			case (int)eMission.TAKE_OFF:
 				Tasks = TakeOffTasks;

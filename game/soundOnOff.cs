@@ -18,13 +18,13 @@ public class soundOnOff : MonoBehaviour
 		{
 			if (@global.g_AudioOnOff)
 			{
-				if (GUI.Button(new Rect((float)(Screen.width - this.SoundOn.width - this.Padding), (float)this.Padding, (float)this.SoundOff.width, (float)this.SoundOff.height), this.SoundOff))
+				if (GUI.Button(new Rect(Screen.width - this.SoundOn.width - this.Padding, this.Padding, this.SoundOff.width, this.SoundOff.height), this.SoundOff))
 				{
 					@global.g_AudioOnOff = false;
 					AudioListener.pause = true;
 				}
 			}
-			else if (GUI.Button(new Rect((float)(Screen.width - this.SoundOn.width - this.Padding), (float)this.Padding, (float)this.SoundOn.width, (float)this.SoundOn.height), this.SoundOn))
+			else if (GUI.Button(new Rect(Screen.width - this.SoundOn.width - this.Padding, this.Padding, this.SoundOn.width, this.SoundOn.height), this.SoundOn))
 			{
 				@global.g_AudioOnOff = true;
 				AudioListener.pause = false;

@@ -144,10 +144,10 @@ public class throttle_control : MonoBehaviour{
 		JetEngine = GameObject.Find("jet_engine");
 		// The AudioSources must be in this order: loop, start, shutdown. With fewer than three,
 		// this throws.
-		Component[] as1 = GetComponents(typeof(AudioSource));
-		EngineSound = as1[0] as AudioSource;
-		EngineStart = as1[1] as AudioSource;
-		EngineShutDown = as1[2] as AudioSource;
+		Component[] audioSources = GetComponents(typeof(AudioSource));
+		EngineSound = audioSources[0] as AudioSource;
+		EngineStart = audioSources[1] as AudioSource;
+		EngineShutDown = audioSources[2] as AudioSource;
 		// Starts silent and off, with no shutdown sound.
 		shutdownEngine(true);
 	}

@@ -165,11 +165,11 @@ public class touch_control : MonoBehaviour
 		
 		// Get accelerometer input and remap x and y axes
 		
-		Vector3 vector3 = Input.acceleration; 
+		Vector3 acceleration = Input.acceleration; 
 		// Device axes are remapped: device y drives pitch and negated x drives roll.
-		acc_dir.x = vector3.y;
-     	acc_dir.y = -vector3.x;
-     	acc_dir.z = vector3.z;
+		acc_dir.x = acceleration.y;
+     	acc_dir.y = -acceleration.x;
+     	acc_dir.z = acceleration.z;
 		grounded = fighter_script.grounded;
 		
 		if(fighter_script.cameraState == cameraStates.MOVING){
@@ -181,7 +181,7 @@ public class touch_control : MonoBehaviour
 			else if(fighter_script.fuelState == fuelStates.LOCK_ELEVETOR_DOWN){
 				// While the elevator is locked for refuelling, forward tilt aligns the plane with
 				// the tanker instead.
-				FuelElevetionUpDown(vector3.z);
+				FuelElevetionUpDown(acceleration.z);
 			}
 		}
    	}

@@ -57,7 +57,7 @@ public class tutorial1 : MonoBehaviour
 			{
 				this.mission_manager_script = (mission_manager)this.fighters[@global.Fighter].GetComponent("mission_manager");
 			}
-			if ((int)this.fighter_script.cameraState == 1)
+			if (this.fighter_script.cameraState == cameraStates.MOVING)
 			{
 				switch (this.step)
 				{
@@ -142,7 +142,7 @@ public class tutorial1 : MonoBehaviour
 			// hides every step panel.
 			if (this.step == this.steps.Length - 1)
 			{
-				this.CountingDown = (float)this.Duration;
+				this.CountingDown = this.Duration;
 				this.bg.active = true;
 				this.btnContinue.active = false;
 				this.btnEnd.active = true;
@@ -152,7 +152,7 @@ public class tutorial1 : MonoBehaviour
 			}
 			else if (this.step < this.steps.Length - 1)
 			{
-				this.CountingDown = (float)this.Duration;
+				this.CountingDown = this.Duration;
 				this.bg.active = true;
 				this.btnContinue.active = true;
 				this.btnEnd.active = false;

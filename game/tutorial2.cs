@@ -71,7 +71,7 @@ public class tutorial2 : MonoBehaviour
 		}
 		// Hints only run in cameraState 1, after the launch camera has handed control to the
 		// player.
-		if (fighter_script.cameraState == 1)
+		if (fighter_script.cameraState == cameraStates.MOVING)
 		{
 			switch (step)
 			{

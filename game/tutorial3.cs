@@ -37,9 +37,9 @@ public class tutorial3 : MonoBehaviour
 		{
 			if ((global.Pilots[global.CurrentPilot].rank > 0))
 			{
-				// Same rank check on refuelUncocked: both this rank and the previous one must have
+				// Same rank check on refuelUnlocked: both this rank and the previous one must have
 				// it.
-				if (global.g_RankSettings[global.Pilots[global.CurrentPilot].rank].refuelUncocked && global.g_RankSettings[(global.Pilots[global.CurrentPilot].rank - 1)].refuelUncocked)
+				if (global.g_RankSettings[global.Pilots[global.CurrentPilot].rank].refuelUnlocked && global.g_RankSettings[(global.Pilots[global.CurrentPilot].rank - 1)].refuelUnlocked)
 				{
 					return;
 				}
@@ -65,7 +65,7 @@ public class tutorial3 : MonoBehaviour
 		{
 			mission_manager_script = (mission_manager)fighters[global.Fighter].GetComponent("mission_manager");
 		}
-		if (fighter_script.cameraState == 1)
+		if (fighter_script.cameraState == cameraStates.MOVING)
 		{
 			switch (step)
 			{
@@ -92,13 +92,13 @@ public class tutorial3 : MonoBehaviour
 					// These checks run even while the hint is hidden, so reaching fuelState 2
 					// advances at once. Both ContinueGame calls may fire in one frame and skip a
 					// step.
-					if (fighter_script.fuelState == 2)
+					if (fighter_script.fuelState == fuelStates.LOCK_ELEVETOR_DOWN)
 					{
 						ContinueGame();
 					}
 					// fuelState 3 or task flag (2,1) counts as done, so a player who finished
 					// refuelling early still leaves this step.
-					if ((fighter_script.fuelState == 3 || mission_manager_script.GetTaskFlag((object)2, (object)1)))
+					if ((fighter_script.fuelState == 3 || mission_manager_script.GetTaskFlag(2, 1)))
 					{
 						ContinueGame();
 					}
@@ -109,7 +109,7 @@ public class tutorial3 : MonoBehaviour
 					{
 						showStep();
 					}
-					if ((fighter_script.fuelState == 3 || mission_manager_script.GetTaskFlag((object)2, (object)1)))
+					if ((fighter_script.fuelState == 3 || mission_manager_script.GetTaskFlag(2, 1)))
 					{
 						ContinueGame();
 					}
@@ -121,7 +121,7 @@ public class tutorial3 : MonoBehaviour
 						showStep();
 					}
 					// Task flag (2,2) advances the step once the later mission goal is set.
-					if (mission_manager_script.GetTaskFlag((object)2, (object)2))
+					if (mission_manager_script.GetTaskFlag(2, 2))
 					{
 						ContinueGame();
 					}

@@ -55,7 +55,7 @@ public class ui_receiver : MonoBehaviour {
 	/// tanker contact), Throttle keeps its last value.
 	/// </summary>
 	public virtual void OnThrottleChange(float value) {
-		if(((fighter_script.fuelState == 0) || (fighter_script.fuelState > 4))) {
+		if(((fighter_script.fuelState == fuelStates.NOT_IN_FUEL) || (fighter_script.fuelState > 4))) {
 			Throttle = value;
 		}
 	}
