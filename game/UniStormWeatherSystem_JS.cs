@@ -318,12 +318,12 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         this.horizonToggle = true;
         this.dynamicSnowEnabled = true;
         this.stringToEdit = "0";
-        this.maxLightRainIntensity = (float)(400);
-        this.maxLightRainMistCloudsIntensity = (float)(4);
-        this.maxStormRainIntensity = (float)(1000);
-        this.maxStormMistCloudsIntensity = (float)(15);
-        this.maxLightSnowIntensity = (float)(400);
-        this.maxSnowStormIntensity = (float)(1000);
+        this.maxLightRainIntensity = 400;
+        this.maxLightRainMistCloudsIntensity = 4;
+        this.maxStormRainIntensity = 1000;
+        this.maxStormMistCloudsIntensity = 15;
+        this.maxLightSnowIntensity = 400;
+        this.maxSnowStormIntensity = 1000;
         // Prompt codes in weatherCommandPrompt: 01–09 select weather 1–9, 001 selects 11, 002
         // selects 12, 003 selects 13, 004 selects 10.
         this.foggy = "01";
@@ -339,7 +339,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         this.heavyRain = "002";
         this.fallLeaves = "003";
         this.butterfliesSummer = "004";
-        this.startTimeTimer = (float)(5);
+        this.startTimeTimer = 5;
     }
 
     public object globalFogColor;
@@ -394,24 +394,24 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         this.weatherUpdate = 0;
         if (this.startTimeNumber == 1)
         {
-            this.startTime = (float)(0.28);
-            this.moonPhaseChangeTime = (float)(0);
+            this.startTime = 0.28f;
+            this.moonPhaseChangeTime = 0;
         }
         if (this.startTimeNumber == 2)
         {
-            this.fadeStars = (float)(0);
-            this.startTime = (float)(0.4162);
-            this.moonPhaseChangeTime = (float)(0);
+            this.fadeStars = 0;
+            this.startTime = 0.4162f;
+            this.moonPhaseChangeTime = 0;
         }
         if (this.startTimeNumber == 3)
         {
-            this.startTime = (float)(0.72);
-            this.moonPhaseChangeTime = (float)(0);
+            this.startTime = 0.72f;
+            this.moonPhaseChangeTime = 0;
         }
         if (this.startTimeNumber == 4)
         {
-            this.startTime = (float)(0);
-            this.moonPhaseChangeTime = (float)(0.4165);
+            this.startTime = 0;
+            this.moonPhaseChangeTime = 0.4165f;
         }
     }
 
@@ -540,21 +540,21 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         this.cloudScrollSpeedCalculator = (float)(this.cloudSpeed * 0.001f);
         this.heavCloudScrollSpeedCalculator = (float)(this.heavyCloudSpeed * 0.001f);
         this.starScrollSpeedCalculator = (float)(this.starMoveSpeed * 0.001f);
-        this.cloudSpeedY = (float)(0.003f);
-        this.cloudSpeedHighY = (float)(0.0015f);
+        this.cloudSpeedY = 0.003f;
+        this.cloudSpeedHighY = 0.0015f;
         float offset = (float)(UnityEngine.Time.time * this.cloudScrollSpeedCalculator);
         float heavyCloudOffset = (float)(UnityEngine.Time.time * this.heavCloudScrollSpeedCalculator);
         float spdY = (float)(UnityEngine.Time.time * this.cloudSpeedY);
         float starOffset = (float)(UnityEngine.Time.time * this.starScrollSpeedCalculator);
         this.heavyClouds.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(heavyCloudOffset, heavyCloudOffset);
-        this.heavyCloudsLayer1.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(heavyCloudOffset, (float)(0));
-        this.lightClouds1.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2((float)(0), offset);
+        this.heavyCloudsLayer1.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(heavyCloudOffset, 0);
+        this.lightClouds1.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(0, offset);
         this.lightClouds2.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(offset, offset);
-        this.lightClouds3.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2((float)(0), offset);
-        this.highClouds1.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2((float)(0), offset);
-        this.highClouds2.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2((float)(0), offset);
-        this.mostlyCloudyClouds.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2((float)(0), spdY);
-        this.starSphere.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(starOffset, (float)(0));
+        this.lightClouds3.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(0, offset);
+        this.highClouds1.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(0, offset);
+        this.highClouds2.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(0, offset);
+        this.mostlyCloudyClouds.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(0, spdY);
+        this.starSphere.renderer.sharedMaterial.mainTextureOffset = new UnityEngine.Vector2(starOffset, 0);
         // Days run 0..31. Reaching 32 wraps to 0 and advances the month. dayCounter is incremented
         // at the rollover further down, after this test, so it can read 32 for one frame.
         if (this.dayCounter >= 32)
@@ -653,9 +653,9 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         // weather 2, 3 or 12 also counts toward changeWeather.
         if (!(this.Hour < 24))
         {
-            this.startTime = (float)(0);
-            this.calculate2 = (float)(0);
-            this.Hour = (float)(0);
+            this.startTime = 0;
+            this.calculate2 = 0;
+            this.Hour = 0;
             this.dayCounter = (int)(this.dayCounter + 1);
             this.forceStorm = (int)(this.forceStorm + 1);
             this.moonPhaseCalculator = (int)(this.moonPhaseCalculator + 1);
@@ -829,19 +829,19 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         // weather branch or the dusk-to-morning band.
         if (!(this.sunIntensity > 0))
         {
-            this.sunIntensity = (float)(0);
+            this.sunIntensity = 0;
             this.sun.enabled = false;
         }
         if (!(this.sunIntensity < this.maxSunIntensity))
         {
-            this.sunIntensity = (float)(this.maxSunIntensity);
+            this.sunIntensity = this.maxSunIntensity;
         }
         // calculate2 is a triangle wave of the day fraction. It equals startTime before noon and 1
         // - startTime after it. At exactly 0.5 neither test passes, so calculate2 keeps last
         // frame's value.
         if (!(this.startTime >= 0.5f))
         {
-            this.calculate2 = (float)(this.startTime);
+            this.calculate2 = this.startTime;
         }
         if (!(this.startTime <= 0.5f))
         {
@@ -853,14 +853,14 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         if (this.forceStorm >= 7 && !this.staticWeather)
         {
             this.weatherForecaster = UnityEngine.Random.Range(2, 3);
-            this.forceStorm = (int)(0);
+            this.forceStorm = 0;
         }
         // After four rollovers spent in weather 2, 3 or 12, Range(4, 11) picks a calmer type from
         // 4..10.
         if (this.changeWeather >= 4 && !this.staticWeather)
         {
             this.weatherForecaster = UnityEngine.Random.Range(4, 11);
-            this.changeWeather = (int)(0);
+            this.changeWeather = 0;
         }
         // Colour bands by timeOfDay: below 4 night, 4–6 night to dusk, 6–8 dusk to morning, 8–10
         // morning to midday. Each Lerp factor maps its band onto 0..1; timeOfDay 5 gives 5 / 2 - 2
@@ -880,7 +880,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             // This runs after WeatherForecaster, so at night the sun goes off even where a
             // clear-weather branch turned it on this frame.
             this.sun.enabled = false;
-            this.fadeStars = (float)(1);
+            this.fadeStars = 1;
         }
         if (!(this.timeOfDay <= 4) && !(this.timeOfDay >= 6))
         {
@@ -897,7 +897,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.starSphere.renderer.sharedMaterial.SetColor("_TintColor", this.starBrightness * this.fadeStars);
             if (!(this.fadeStars < 1))
             {
-                this.fadeStars = (float)(1);
+                this.fadeStars = 1;
             }
         }
         if (!(this.timeOfDay <= 6) && !(this.timeOfDay >= 8))
@@ -913,7 +913,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.starSphere.renderer.sharedMaterial.SetColor("_TintColor", this.starBrightness * this.fadeStars);
             if (!(this.fadeStars > 0))
             {
-                this.fadeStars = (float)(0);
+                this.fadeStars = 0;
             }
         }
         if (!(this.timeOfDay <= 8) && !(this.timeOfDay >= 10))
@@ -925,7 +925,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             UnityEngine.RenderSettings.fogColor = UnityEngine.Color.Lerp(this.fogMorningColor, this.fogDayColor, (float)(this.timeOfDay / 2 - 4));
             this.horizonObject.renderer.material.color = UnityEngine.Color.Lerp(this.horizonMorning, this.horizonDay, (float)(this.timeOfDay / 2 - 4));
             this.moonObject.renderer.material.color = UnityEngine.Color.Lerp(UnityEngine.Color.white, this.moonFadeColor, (float)(this.timeOfDay / 2 - 4));
-            this.fadeStars = (float)(0);
+            this.fadeStars = 0;
         }
     }
 
@@ -949,7 +949,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity + 0.00018f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity < 0.0016f))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(0.0016f);
+                UnityEngine.RenderSettings.fogDensity = 0.0016f;
             }
         }
         else
@@ -960,13 +960,13 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity + 0.00005f * UnityEngine.Time.deltaTime);
                 if (!(UnityEngine.RenderSettings.fogDensity < 0.0004f))
                 {
-                    UnityEngine.RenderSettings.fogDensity = (float)(0.0004f);
+                    UnityEngine.RenderSettings.fogDensity = 0.0004f;
                 }
             }
             else
             {
                 UnityEngine.RenderSettings.fogMode = FogMode.Linear;
-                UnityEngine.RenderSettings.fogDensity = (float)(0);
+                UnityEngine.RenderSettings.fogDensity = 0;
             }
         }
     }
@@ -1007,13 +1007,13 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.SetFog();
             // Alpha is written through renderer.material, which gives this renderer its own copy
             // of the material. Other objects sharing the cloud material keep their alpha.
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             if (!@global.g_UseSkybox)
             {
@@ -1022,46 +1022,46 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             }
             if (!(this.fade2 < 0.25f))
             {
-                this.fade2 = (float)(0.25f);
+                this.fade2 = 0.25f;
             }
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.windyLeavesFade > 0))
             {
-                this.windyLeavesFade = (float)(0);
+                this.windyLeavesFade = 0;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             if (!(this.minRainIntensity > 0))
             {
-                this.minRainIntensity = (float)(0);
+                this.minRainIntensity = 0;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             // With g_SoundVolume at 0 or below, all three weather sounds are silenced at once.
             // Otherwise they ramp: rain falls 0.07 per second (about 14 s from full) and wind 0.04
             // per second (25 s).
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -1072,15 +1072,15 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.fadeStormClouds > 0))
             {
-                this.fadeStormClouds = (float)(0);
+                this.fadeStormClouds = 0;
             }
             if (!(this.stormClouds > 0))
             {
-                this.stormClouds = (float)(0);
+                this.stormClouds = 0;
             }
             if (!(this.minFogIntensity > 0))
             {
-                this.minFogIntensity = (float)(0);
+                this.minFogIntensity = 0;
                 this.sun.enabled = true;
             }
             // Foggy weather never hides the sun. It turns it on once fade reaches 0.3, or once the
@@ -1093,7 +1093,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             // switched off. The clear and partly cloudy branches switch them back on.
             if (!(this.fade < 1))
             {
-                this.fade = (float)(1);
+                this.fade = 1;
                 this.lightClouds1.SetActive(false);
                 this.lightClouds2.SetActive(false);
                 this.lightClouds3.SetActive(false);
@@ -1106,13 +1106,13 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             }
             if (!(this.time < 1))
             {
-                this.time = (float)(1);
+                this.time = 1;
             }
             // With dayLength from 0 to 15 inclusive the fade snaps to its end value. The 25 s fade
             // at 0.04 per second would otherwise outlast a whole in-game day.
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
-                this.fade = (float)(1);
+                this.fade = 1;
             }
         }
         if (this.weatherForecaster == 2)
@@ -1144,13 +1144,13 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 // branches keep, that takes 425 s. The other branches bring it back down at 0.0095
                 // per second, about 36 s.
                 this.dynamicSnowFade = (float)(this.dynamicSnowFade + UnityEngine.Time.deltaTime * 0.0008f);
-                float fadeAlpha = (float)(this.fade);
+                float fadeAlpha = this.fade;
                 Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-                heavyCloudColor.a = (float)(fadeAlpha);
+                heavyCloudColor.a = fadeAlpha;
                 this.heavyClouds.renderer.material.color = heavyCloudColor;
-                float heavyFadeAlpha = (float)(this.fade2);
+                float heavyFadeAlpha = this.fade2;
                 Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-                heavyCloudLayer.a = (float)(heavyFadeAlpha);
+                heavyCloudLayer.a = heavyFadeAlpha;
                 this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
                 if (!@global.g_UseSkybox)
                 {
@@ -1159,36 +1159,36 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.fade2 < 0.25f))
                 {
-                    this.fade2 = (float)(0.25f);
+                    this.fade2 = 0.25f;
                 }
                 if (!(this.dynamicSnowFade < 0.59f))
                 {
-                    this.dynamicSnowFade = (float)(0.59f);
+                    this.dynamicSnowFade = 0.59f;
                 }
                 if (!(this.butterfliesFade > 0))
                 {
-                    this.butterfliesFade = (float)(0);
+                    this.butterfliesFade = 0;
                 }
                 if (!(this.windyLeavesFade > 0))
                 {
-                    this.windyLeavesFade = (float)(0);
+                    this.windyLeavesFade = 0;
                 }
-                this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-                this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-                this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-                this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-                this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-                this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+                this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+                this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+                this.rain.particleEmitter.minEmission = this.minRainIntensity;
+                this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+                this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+                this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
                 UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
                 if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
                 {
-                    UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                    UnityEngine.RenderSettings.fogDensity = this.fogDensity;
                 }
                 if (!(@global.g_SoundVolume > 0))
                 {
-                    this.rainSound.audio.volume = (float)(0);
-                    this.windSound.audio.volume = (float)(0);
-                    this.windSnowSound.audio.volume = (float)(0);
+                    this.rainSound.audio.volume = 0;
+                    this.windSound.audio.volume = 0;
+                    this.windSnowSound.audio.volume = 0;
                 }
                 else
                 {
@@ -1198,24 +1198,24 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.windSnowSoundHandler < 0.5f))
                 {
-                    this.windSnowSoundHandler = (float)(0.5f);
+                    this.windSnowSoundHandler = 0.5f;
                 }
                 ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
                 if (!(this.minRainIntensity > 0))
                 {
-                    this.minRainIntensity = (float)(0);
+                    this.minRainIntensity = 0;
                 }
                 if (!(this.minFogIntensity > 0))
                 {
-                    this.minFogIntensity = (float)(0);
+                    this.minFogIntensity = 0;
                 }
                 if (!(this.minSnowIntensity < this.maxLightSnowIntensity))
                 {
-                    this.minSnowIntensity = (float)(this.maxLightSnowIntensity);
+                    this.minSnowIntensity = this.maxLightSnowIntensity;
                 }
                 if (!(this.stormClouds < 0.55f))
                 {
-                    this.stormClouds = (float)(0.55f);
+                    this.stormClouds = 0.55f;
                 }
                 // Light snow hides the sun once the clouds pass 0.4 alpha, light rain at 0.15. The
                 // dusk-to-morning band in Update turns it back on each frame it runs.
@@ -1225,7 +1225,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.fade < 1))
                 {
-                    this.fade = (float)(1);
+                    this.fade = 1;
                     this.lightClouds1.SetActive(false);
                     this.lightClouds2.SetActive(false);
                     this.lightClouds3.SetActive(false);
@@ -1234,15 +1234,15 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.fadeStormClouds < 1))
                 {
-                    this.fadeStormClouds = (float)(1);
+                    this.fadeStormClouds = 1;
                 }
                 if (!(this.time < 1))
                 {
-                    this.time = (float)(1);
+                    this.time = 1;
                 }
                 if (!(this.dayLength < 0) && !(this.dayLength > 15))
                 {
-                    this.fade = (float)(1);
+                    this.fade = 1;
                 }
             }
             if (this.temperature >= 33)
@@ -1267,13 +1267,13 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 this.stormClouds = (float)(this.stormClouds + UnityEngine.Time.deltaTime * 0.011f);
                 this.overrideFog = false;
                 this.dynamicSnowFade = (float)(this.dynamicSnowFade - UnityEngine.Time.deltaTime * 0.0095f);
-                float fadeAlpha = (float)(this.fade);
+                float fadeAlpha = this.fade;
                 Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-                heavyCloudColor.a = (float)(fadeAlpha);
+                heavyCloudColor.a = fadeAlpha;
                 this.heavyClouds.renderer.material.color = heavyCloudColor;
-                float heavyFadeAlpha = (float)(this.fade2);
+                float heavyFadeAlpha = this.fade2;
                 Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-                heavyCloudLayer.a = (float)(heavyFadeAlpha);
+                heavyCloudLayer.a = heavyFadeAlpha;
                 this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
                 if (!@global.g_UseSkybox)
                 {
@@ -1282,44 +1282,44 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.fadeHorizon > 0))
                 {
-                    this.fadeHorizon = (float)(0);
+                    this.fadeHorizon = 0;
                 }
                 if (!(this.fade2 < 0.25f))
                 {
-                    this.fade2 = (float)(0.25f);
+                    this.fade2 = 0.25f;
                 }
                 if (!(this.dynamicSnowFade > 0.25f))
                 {
-                    this.dynamicSnowFade = (float)(0.25f);
+                    this.dynamicSnowFade = 0.25f;
                 }
                 if (!(this.butterfliesFade > 0))
                 {
-                    this.butterfliesFade = (float)(0);
+                    this.butterfliesFade = 0;
                 }
-                this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-                this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-                this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-                this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-                this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-                this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+                this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+                this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+                this.rain.particleEmitter.minEmission = this.minRainIntensity;
+                this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+                this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+                this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
                 UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
                 if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
                 {
-                    UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                    UnityEngine.RenderSettings.fogDensity = this.fogDensity;
                 }
                 if (!(this.minSnowIntensity > 0))
                 {
-                    this.minSnowIntensity = (float)(0);
+                    this.minSnowIntensity = 0;
                 }
                 if (!(this.minSnowFogIntensity > 0))
                 {
-                    this.minSnowFogIntensity = (float)(0);
+                    this.minSnowFogIntensity = 0;
                 }
                 if (!(@global.g_SoundVolume > 0))
                 {
-                    this.rainSound.audio.volume = (float)(0);
-                    this.windSound.audio.volume = (float)(0);
-                    this.windSnowSound.audio.volume = (float)(0);
+                    this.rainSound.audio.volume = 0;
+                    this.windSound.audio.volume = 0;
+                    this.windSnowSound.audio.volume = 0;
                 }
                 else
                 {
@@ -1330,15 +1330,15 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
                 if (!(this.stormClouds < 0.55f))
                 {
-                    this.stormClouds = (float)(0.55f);
+                    this.stormClouds = 0.55f;
                 }
                 if (!(this.minRainIntensity < this.maxLightRainIntensity))
                 {
-                    this.minRainIntensity = (float)(this.maxLightRainIntensity);
+                    this.minRainIntensity = this.maxLightRainIntensity;
                 }
                 if (!(this.minFogIntensity < this.maxLightRainMistCloudsIntensity))
                 {
-                    this.minFogIntensity = (float)(this.maxLightRainMistCloudsIntensity);
+                    this.minFogIntensity = this.maxLightRainMistCloudsIntensity;
                 }
                 if (!(this.fade < 0.15f))
                 {
@@ -1346,7 +1346,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.fade < 1))
                 {
-                    this.fade = (float)(1);
+                    this.fade = 1;
                     // Setting active to false is the older form of SetActive(false).
                     this.lightClouds1.active = false;
                     this.lightClouds2.active = false;
@@ -1356,25 +1356,25 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.fadeStormClouds < 1))
                 {
-                    this.fadeStormClouds = (float)(1);
+                    this.fadeStormClouds = 1;
                 }
                 if (!(this.windSound.audio.volume > 0))
                 {
-                    this.windSound.audio.volume = (float)(0);
+                    this.windSound.audio.volume = 0;
                 }
                 // Light rain holds its sound at 0.3. It climbs 0.01 per second, so from silence it
                 // takes 30 s to get there.
                 if (!(this.rainSound.audio.volume < 0.3f))
                 {
-                    this.rainSound.audio.volume = (float)(0.3f);
+                    this.rainSound.audio.volume = 0.3f;
                 }
                 if (!(this.time < 0.5f))
                 {
-                    this.time = (float)(0.5f);
+                    this.time = 0.5f;
                 }
                 if (!(this.dayLength < 0) && !(this.dayLength > 15))
                 {
-                    this.fade = (float)(1);
+                    this.fade = 1;
                 }
             }
         }
@@ -1406,46 +1406,46 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                     this.heavyClouds.renderer.enabled = true;
                     this.heavyCloudsLayer1.renderer.enabled = true;
                 }
-                float fadeAlpha = (float)(this.fade);
+                float fadeAlpha = this.fade;
                 Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-                heavyCloudColor.a = (float)(fadeAlpha);
+                heavyCloudColor.a = fadeAlpha;
                 this.heavyClouds.renderer.material.color = heavyCloudColor;
-                float heavyFadeAlpha = (float)(this.fade2);
+                float heavyFadeAlpha = this.fade2;
                 Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-                heavyCloudLayer.a = (float)(heavyFadeAlpha);
+                heavyCloudLayer.a = heavyFadeAlpha;
                 this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
                 if (!(this.fade2 < 0.25f))
                 {
-                    this.fade2 = (float)(0.25f);
+                    this.fade2 = 0.25f;
                 }
                 if (!(this.butterfliesFade > 0))
                 {
-                    this.butterfliesFade = (float)(0);
+                    this.butterfliesFade = 0;
                 }
                 if (!(this.windyLeavesFade > 0))
                 {
-                    this.windyLeavesFade = (float)(0);
+                    this.windyLeavesFade = 0;
                 }
-                this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-                this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-                this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-                this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-                this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-                this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+                this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+                this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+                this.rain.particleEmitter.minEmission = this.minRainIntensity;
+                this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+                this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+                this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
                 UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
                 if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
                 {
-                    UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                    UnityEngine.RenderSettings.fogDensity = this.fogDensity;
                 }
                 if (!(this.dynamicSnowFade < 0.59f))
                 {
-                    this.dynamicSnowFade = (float)(0.59f);
+                    this.dynamicSnowFade = 0.59f;
                 }
                 if (!(@global.g_SoundVolume > 0))
                 {
-                    this.rainSound.audio.volume = (float)(0);
-                    this.windSound.audio.volume = (float)(0);
-                    this.windSnowSound.audio.volume = (float)(0);
+                    this.rainSound.audio.volume = 0;
+                    this.windSound.audio.volume = 0;
+                    this.windSnowSound.audio.volume = 0;
                 }
                 else
                 {
@@ -1456,23 +1456,23 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
                 if (!(this.minRainIntensity > 0))
                 {
-                    this.minRainIntensity = (float)(0);
+                    this.minRainIntensity = 0;
                 }
                 if (!(this.minFogIntensity > 0))
                 {
-                    this.minFogIntensity = (float)(0);
+                    this.minFogIntensity = 0;
                 }
                 if (!(this.minSnowIntensity < this.maxSnowStormIntensity))
                 {
-                    this.minSnowIntensity = (float)(this.maxSnowStormIntensity);
+                    this.minSnowIntensity = this.maxSnowStormIntensity;
                 }
                 if (!(this.stormClouds < 0.55f))
                 {
-                    this.stormClouds = (float)(0.55f);
+                    this.stormClouds = 0.55f;
                 }
                 if (!(this.fade < 1))
                 {
-                    this.fade = (float)(1);
+                    this.fade = 1;
                     this.lightClouds1.active = false;
                     this.lightClouds2.active = false;
                     this.lightClouds3.active = false;
@@ -1481,15 +1481,15 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.fadeStormClouds < 1))
                 {
-                    this.fadeStormClouds = (float)(1);
+                    this.fadeStormClouds = 1;
                 }
                 if (!(this.time < 1))
                 {
-                    this.time = (float)(1);
+                    this.time = 1;
                 }
                 if (!(this.dayLength < 0) && !(this.dayLength > 15))
                 {
-                    this.fade = (float)(1);
+                    this.fade = 1;
                 }
             }
             if (this.temperature >= 33)
@@ -1520,48 +1520,48 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.dynamicSnowFade > 0.25f))
                 {
-                    this.dynamicSnowFade = (float)(0.25f);
+                    this.dynamicSnowFade = 0.25f;
                 }
-                float fadeAlpha = (float)(this.fade);
+                float fadeAlpha = this.fade;
                 Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-                heavyCloudColor.a = (float)(fadeAlpha);
+                heavyCloudColor.a = fadeAlpha;
                 this.heavyClouds.renderer.material.color = heavyCloudColor;
-                float heavyFadeAlpha = (float)(this.fade2);
+                float heavyFadeAlpha = this.fade2;
                 Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-                heavyCloudLayer.a = (float)(heavyFadeAlpha);
+                heavyCloudLayer.a = heavyFadeAlpha;
                 this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
                 if (!(this.fade2 < 0.25f))
                 {
-                    this.fade2 = (float)(0.25f);
+                    this.fade2 = 0.25f;
                 }
                 if (!(this.butterfliesFade > 0))
                 {
-                    this.butterfliesFade = (float)(0);
+                    this.butterfliesFade = 0;
                 }
-                this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-                this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-                this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-                this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-                this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-                this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+                this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+                this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+                this.rain.particleEmitter.minEmission = this.minRainIntensity;
+                this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+                this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+                this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
                 UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
                 if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
                 {
-                    UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                    UnityEngine.RenderSettings.fogDensity = this.fogDensity;
                 }
                 if (!(this.minSnowIntensity > 0))
                 {
-                    this.minSnowIntensity = (float)(0);
+                    this.minSnowIntensity = 0;
                 }
                 if (!(this.minSnowFogIntensity > 0))
                 {
-                    this.minSnowFogIntensity = (float)(0);
+                    this.minSnowFogIntensity = 0;
                 }
                 if (!(@global.g_SoundVolume > 0))
                 {
-                    this.rainSound.audio.volume = (float)(0);
-                    this.windSound.audio.volume = (float)(0);
-                    this.windSnowSound.audio.volume = (float)(0);
+                    this.rainSound.audio.volume = 0;
+                    this.windSound.audio.volume = 0;
+                    this.windSnowSound.audio.volume = 0;
                 }
                 else
                 {
@@ -1576,23 +1576,23 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 // call throws.
                 if (!(this.minRainIntensity < this.maxStormRainIntensity))
                 {
-                    this.minRainIntensity = (float)(this.maxStormRainIntensity);
+                    this.minRainIntensity = this.maxStormRainIntensity;
                 }
                 if (!(this.minFogIntensity < this.maxStormMistCloudsIntensity))
                 {
-                    this.minFogIntensity = (float)(this.maxStormMistCloudsIntensity);
+                    this.minFogIntensity = this.maxStormMistCloudsIntensity;
                 }
                 if (!(this.stormClouds < 0.55f))
                 {
-                    this.stormClouds = (float)(0.55f);
+                    this.stormClouds = 0.55f;
                 }
                 if (!(this.fade2 < 0.25f))
                 {
-                    this.fade2 = (float)(0.25f);
+                    this.fade2 = 0.25f;
                 }
                 if (!(this.fade < 1))
                 {
-                    this.fade = (float)(1);
+                    this.fade = 1;
                     this.lightClouds1.active = false;
                     this.lightClouds2.active = false;
                     this.lightClouds3.active = false;
@@ -1601,15 +1601,15 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 }
                 if (!(this.fadeStormClouds < 1))
                 {
-                    this.fadeStormClouds = (float)(1);
+                    this.fadeStormClouds = 1;
                 }
                 if (!(this.time < 1))
                 {
-                    this.time = (float)(1);
+                    this.time = 1;
                 }
                 if (!(this.dayLength < 0) && !(this.dayLength > 15))
                 {
-                    this.fade = (float)(1);
+                    this.fade = 1;
                 }
             }
         }
@@ -1632,26 +1632,26 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.sun.enabled = true;
             this.dynamicSnowFade = (float)(this.dynamicSnowFade - UnityEngine.Time.deltaTime * 0.0095f);
             this.overrideFog = false;
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             // In the clear and partly cloudy branches the heavy-cloud renderers stay on until fade
             // reaches 0, so the clouds fade out before vanishing. fade2 falls at 0.01 per second,
             // a quarter of fade's rate, so from its 0.25 cap it also takes 25 s.
             if (!(this.fade > 0))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
                 this.heavyClouds.renderer.enabled = false;
                 this.heavyCloudsLayer1.renderer.enabled = false;
             }
             if (!(this.fade2 > 0))
             {
-                this.fade2 = (float)(0);
+                this.fade2 = 0;
             }
             // With g_UseSkybox set, no cloud layer is turned on here, only off. Branches 4, 5, 6,
             // 7, 8, 11 and 13 each show one layer: lightClouds1, lightClouds2, lightClouds3,
@@ -1675,39 +1675,39 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.mostlyCloudyClouds.renderer.enabled = false;
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.windyLeavesFade > 0))
             {
-                this.windyLeavesFade = (float)(0);
+                this.windyLeavesFade = 0;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
             if (!(this.minRainIntensity > 0))
             {
-                this.minRainIntensity = (float)(0);
+                this.minRainIntensity = 0;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -1718,29 +1718,29 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.stormClouds > 0))
             {
-                this.stormClouds = (float)(0);
+                this.stormClouds = 0;
             }
             if (!(this.minFogIntensity > 0))
             {
-                this.minFogIntensity = (float)(0);
+                this.minFogIntensity = 0;
             }
             if (!(this.fadeStormClouds > 0))
             {
-                this.fadeStormClouds = (float)(0);
+                this.fadeStormClouds = 0;
             }
             if (!(this.time > 0))
             {
-                this.time = (float)(0);
+                this.time = 0;
             }
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                UnityEngine.RenderSettings.fogDensity = this.fogDensity;
             }
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
                 // In the clearing branches a short day snaps fade to 0 rather than 1.
-                this.fade = (float)(0);
+                this.fade = 0;
             }
         }
         if (this.weatherForecaster == 5)
@@ -1763,23 +1763,23 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.sun.enabled = true;
             this.dynamicSnowFade = (float)(this.dynamicSnowFade - UnityEngine.Time.deltaTime * 0.0095f);
             this.overrideFog = false;
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             if (!(this.fade > 0))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
                 this.heavyClouds.renderer.enabled = false;
                 this.heavyCloudsLayer1.renderer.enabled = false;
             }
             if (!(this.fade2 > 0))
             {
-                this.fade2 = (float)(0);
+                this.fade2 = 0;
             }
             this.lightClouds1.renderer.enabled = false;
             if (!@global.g_UseSkybox)
@@ -1797,39 +1797,39 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.mostlyCloudyClouds.renderer.enabled = false;
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.windyLeavesFade > 0))
             {
-                this.windyLeavesFade = (float)(0);
+                this.windyLeavesFade = 0;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
             if (!(this.minRainIntensity > 0))
             {
-                this.minRainIntensity = (float)(0);
+                this.minRainIntensity = 0;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -1840,29 +1840,29 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.stormClouds > 0))
             {
-                this.stormClouds = (float)(0);
+                this.stormClouds = 0;
             }
             if (!(this.minFogIntensity > 0))
             {
-                this.minFogIntensity = (float)(0);
+                this.minFogIntensity = 0;
             }
             if (!(this.fadeStormClouds > 0))
             {
-                this.fadeStormClouds = (float)(0);
+                this.fadeStormClouds = 0;
             }
             if (!(this.time > 0))
             {
-                this.time = (float)(0);
+                this.time = 0;
             }
             this.sun.enabled = true;
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                UnityEngine.RenderSettings.fogDensity = this.fogDensity;
             }
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
             }
         }
         if (this.weatherForecaster == 6)
@@ -1885,23 +1885,23 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.sun.enabled = true;
             this.dynamicSnowFade = (float)(this.dynamicSnowFade - UnityEngine.Time.deltaTime * 0.0095f);
             this.overrideFog = false;
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             if (!(this.fade > 0))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
                 this.heavyClouds.renderer.enabled = false;
                 this.heavyCloudsLayer1.renderer.enabled = false;
             }
             if (!(this.fade2 > 0))
             {
-                this.fade2 = (float)(0);
+                this.fade2 = 0;
             }
             this.lightClouds1.renderer.enabled = false;
             this.lightClouds2.renderer.enabled = false;
@@ -1919,39 +1919,39 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.highClouds2.active = true;
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.windyLeavesFade > 0))
             {
-                this.windyLeavesFade = (float)(0);
+                this.windyLeavesFade = 0;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
             if (!(this.minRainIntensity > 0))
             {
-                this.minRainIntensity = (float)(0);
+                this.minRainIntensity = 0;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -1962,29 +1962,29 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.stormClouds > 0))
             {
-                this.stormClouds = (float)(0);
+                this.stormClouds = 0;
             }
             if (!(this.minFogIntensity > 0))
             {
-                this.minFogIntensity = (float)(0);
+                this.minFogIntensity = 0;
             }
             if (!(this.fadeStormClouds > 0))
             {
-                this.fadeStormClouds = (float)(0);
+                this.fadeStormClouds = 0;
             }
             if (!(this.time > 0))
             {
-                this.time = (float)(0);
+                this.time = 0;
             }
             this.sun.enabled = true;
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                UnityEngine.RenderSettings.fogDensity = this.fogDensity;
             }
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
             }
         }
         if (this.weatherForecaster == 7)
@@ -2007,27 +2007,27 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.clearClouds = (float)(this.clearClouds + UnityEngine.Time.deltaTime * 1);
             this.overrideFog = false;
             this.dynamicSnowFade = (float)(this.dynamicSnowFade - UnityEngine.Time.deltaTime * 0.0095f);
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             if (!(this.fade > 0))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
                 this.heavyClouds.renderer.enabled = false;
                 this.heavyCloudsLayer1.renderer.enabled = false;
             }
             if (!(this.fade2 > 0))
             {
-                this.fade2 = (float)(0);
+                this.fade2 = 0;
             }
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
             this.lightClouds1.renderer.enabled = false;
             this.lightClouds2.renderer.enabled = false;
@@ -2045,35 +2045,35 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.highClouds2.active = true;
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.windyLeavesFade > 0))
             {
-                this.windyLeavesFade = (float)(0);
+                this.windyLeavesFade = 0;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             if (!(this.minRainIntensity > 0))
             {
-                this.minRainIntensity = (float)(0);
+                this.minRainIntensity = 0;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -2084,29 +2084,29 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.minFogIntensity > 0))
             {
-                this.minFogIntensity = (float)(0);
+                this.minFogIntensity = 0;
             }
             if (!(this.fadeStormClouds > 0))
             {
-                this.fadeStormClouds = (float)(0);
+                this.fadeStormClouds = 0;
             }
             if (!(this.stormClouds > 0))
             {
-                this.stormClouds = (float)(0);
+                this.stormClouds = 0;
             }
             if (!(this.time > 0))
             {
-                this.time = (float)(0);
+                this.time = 0;
             }
             this.sun.enabled = true;
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                UnityEngine.RenderSettings.fogDensity = this.fogDensity;
             }
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
             }
         }
         if (this.weatherForecaster == 8)
@@ -2129,27 +2129,27 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.clearClouds = (float)(this.clearClouds + UnityEngine.Time.deltaTime * 1);
             this.overrideFog = false;
             this.dynamicSnowFade = (float)(this.dynamicSnowFade - UnityEngine.Time.deltaTime * 0.0095f);
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             if (!(this.fade > 0))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
                 this.heavyClouds.renderer.enabled = false;
                 this.heavyCloudsLayer1.renderer.enabled = false;
             }
             if (!(this.fade2 > 0))
             {
-                this.fade2 = (float)(0);
+                this.fade2 = 0;
             }
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
             this.lightClouds1.renderer.enabled = false;
             this.lightClouds2.renderer.enabled = false;
@@ -2167,35 +2167,35 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.highClouds2.active = true;
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.windyLeavesFade > 0))
             {
-                this.windyLeavesFade = (float)(0);
+                this.windyLeavesFade = 0;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             if (!(this.minRainIntensity > 0))
             {
-                this.minRainIntensity = (float)(0);
+                this.minRainIntensity = 0;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -2206,29 +2206,29 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.minFogIntensity > 0))
             {
-                this.minFogIntensity = (float)(0);
+                this.minFogIntensity = 0;
             }
             if (!(this.fadeStormClouds > 0))
             {
-                this.fadeStormClouds = (float)(0);
+                this.fadeStormClouds = 0;
             }
             if (!(this.stormClouds > 0))
             {
-                this.stormClouds = (float)(0);
+                this.stormClouds = 0;
             }
             if (!(this.time > 0))
             {
-                this.time = (float)(0);
+                this.time = 0;
             }
             this.sun.enabled = true;
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                UnityEngine.RenderSettings.fogDensity = this.fogDensity;
             }
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
             }
         }
         if (this.weatherForecaster == 11)
@@ -2250,23 +2250,23 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.sun.enabled = true;
             this.dynamicSnowFade = (float)(this.dynamicSnowFade - UnityEngine.Time.deltaTime * 0.0095f);
             this.overrideFog = false;
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             if (!(this.fade > 0))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
                 this.heavyClouds.renderer.enabled = false;
                 this.heavyCloudsLayer1.renderer.enabled = false;
             }
             if (!(this.fade2 > 0))
             {
-                this.fade2 = (float)(0);
+                this.fade2 = 0;
             }
             this.lightClouds1.renderer.enabled = false;
             this.lightClouds2.renderer.enabled = false;
@@ -2279,39 +2279,39 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             }
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.windyLeavesFade > 0))
             {
-                this.windyLeavesFade = (float)(0);
+                this.windyLeavesFade = 0;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
             if (!(this.minRainIntensity > 0))
             {
-                this.minRainIntensity = (float)(0);
+                this.minRainIntensity = 0;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -2322,29 +2322,29 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.stormClouds > 0))
             {
-                this.stormClouds = (float)(0);
+                this.stormClouds = 0;
             }
             if (!(this.minFogIntensity > 0))
             {
-                this.minFogIntensity = (float)(0);
+                this.minFogIntensity = 0;
             }
             if (!(this.fadeStormClouds > 0))
             {
-                this.fadeStormClouds = (float)(0);
+                this.fadeStormClouds = 0;
             }
             if (!(this.time > 0))
             {
-                this.time = (float)(0);
+                this.time = 0;
             }
             this.sun.enabled = true;
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                UnityEngine.RenderSettings.fogDensity = this.fogDensity;
             }
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
             }
         }
         if (this.weatherForecaster == 9)
@@ -2365,13 +2365,13 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.stormClouds = (float)(this.stormClouds - UnityEngine.Time.deltaTime * 0.011f);
             this.overrideFog = false;
             this.dynamicSnowFade = (float)(this.dynamicSnowFade - UnityEngine.Time.deltaTime * 0.0095f);
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             if (!@global.g_UseSkybox)
             {
@@ -2380,48 +2380,48 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             }
             if (!(this.fade2 < 0.25f))
             {
-                this.fade2 = (float)(0.25f);
+                this.fade2 = 0.25f;
             }
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.windyLeavesFade > 0))
             {
-                this.windyLeavesFade = (float)(0);
+                this.windyLeavesFade = 0;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                UnityEngine.RenderSettings.fogDensity = this.fogDensity;
             }
             if (!(this.minRainIntensity > 0))
             {
-                this.minRainIntensity = (float)(0);
+                this.minRainIntensity = 0;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -2432,20 +2432,20 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.minFogIntensity > 0))
             {
-                this.minFogIntensity = (float)(0);
+                this.minFogIntensity = 0;
                 this.sun.enabled = true;
             }
             if (!(this.fadeStormClouds > 0))
             {
-                this.fadeStormClouds = (float)(0);
+                this.fadeStormClouds = 0;
             }
             if (!(this.stormClouds > 0))
             {
-                this.stormClouds = (float)(0);
+                this.stormClouds = 0;
             }
             if (!(this.fade < 1))
             {
-                this.fade = (float)(1);
+                this.fade = 1;
                 this.lightClouds1.active = false;
                 this.lightClouds2.active = false;
                 this.lightClouds3.active = false;
@@ -2454,11 +2454,11 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             }
             if (!(this.time > 0))
             {
-                this.time = (float)(0);
+                this.time = 0;
             }
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
-                this.fade = (float)(1);
+                this.fade = 1;
             }
         }
         // Heavy rain only runs at 33 degrees or above. At 32 or below, value 12 changes nothing
@@ -2486,54 +2486,54 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 this.heavyClouds.renderer.enabled = true;
                 this.heavyCloudsLayer1.renderer.enabled = true;
             }
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             if (!(this.fade2 < 0.25f))
             {
-                this.fade2 = (float)(0.25f);
+                this.fade2 = 0.25f;
             }
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.windyLeavesFade > 0))
             {
-                this.windyLeavesFade = (float)(0);
+                this.windyLeavesFade = 0;
             }
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                UnityEngine.RenderSettings.fogDensity = this.fogDensity;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -2544,23 +2544,23 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.minRainIntensity < this.maxStormRainIntensity))
             {
-                this.minRainIntensity = (float)(this.maxStormRainIntensity);
+                this.minRainIntensity = this.maxStormRainIntensity;
             }
             if (!(this.minFogIntensity < this.maxStormMistCloudsIntensity))
             {
-                this.minFogIntensity = (float)(this.maxStormMistCloudsIntensity);
+                this.minFogIntensity = this.maxStormMistCloudsIntensity;
             }
             if (!(this.stormClouds < 0.55f))
             {
-                this.stormClouds = (float)(0.55f);
+                this.stormClouds = 0.55f;
             }
             if (!(this.fade2 < 0.25f))
             {
-                this.fade2 = (float)(0.25f);
+                this.fade2 = 0.25f;
             }
             if (!(this.fade < 1))
             {
-                this.fade = (float)(1);
+                this.fade = 1;
                 this.lightClouds1.active = false;
                 this.lightClouds2.active = false;
                 this.lightClouds3.active = false;
@@ -2569,15 +2569,15 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             }
             if (!(this.fadeStormClouds < 1))
             {
-                this.fadeStormClouds = (float)(1);
+                this.fadeStormClouds = 1;
             }
             if (!(this.time < 1))
             {
-                this.time = (float)(1);
+                this.time = 1;
             }
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
-                this.fade = (float)(1);
+                this.fade = 1;
             }
         }
         // Falling leaves run only in months 8–10; outside them, value 13 changes nothing but fog.
@@ -2601,23 +2601,23 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.sun.enabled = true;
             this.dynamicSnowFade = (float)(this.dynamicSnowFade - UnityEngine.Time.deltaTime * 0.0095f);
             this.overrideFog = false;
-            float fadeAlpha = (float)(this.fade);
+            float fadeAlpha = this.fade;
             Color heavyCloudColor = this.heavyClouds.renderer.material.color;
-            heavyCloudColor.a = (float)(fadeAlpha);
+            heavyCloudColor.a = fadeAlpha;
             this.heavyClouds.renderer.material.color = heavyCloudColor;
-            float heavyFadeAlpha = (float)(this.fade2);
+            float heavyFadeAlpha = this.fade2;
             Color heavyCloudLayer = this.heavyCloudsLayer1.renderer.material.color;
-            heavyCloudLayer.a = (float)(heavyFadeAlpha);
+            heavyCloudLayer.a = heavyFadeAlpha;
             this.heavyCloudsLayer1.renderer.material.color = heavyCloudLayer;
             if (!(this.fade > 0))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
                 this.heavyClouds.renderer.enabled = false;
                 this.heavyCloudsLayer1.renderer.enabled = false;
             }
             if (!(this.fade2 > 0))
             {
-                this.fade2 = (float)(0);
+                this.fade2 = 0;
             }
             this.lightClouds1.renderer.enabled = false;
             if (!@global.g_UseSkybox)
@@ -2635,39 +2635,39 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.highClouds2.active = true;
             if (!(this.windyLeavesFade < 6))
             {
-                this.windyLeavesFade = (float)(6);
+                this.windyLeavesFade = 6;
             }
-            this.snow.particleEmitter.minEmission = (float)(this.minSnowIntensity);
-            this.snow.particleEmitter.maxEmission = (float)(this.minSnowIntensity);
-            this.rain.particleEmitter.minEmission = (float)(this.minRainIntensity);
-            this.rain.particleEmitter.maxEmission = (float)(this.minRainIntensity);
-            this.windyLeaves.particleEmitter.minEmission = (float)(this.windyLeavesFade);
-            this.windyLeaves.particleEmitter.maxEmission = (float)(this.windyLeavesFade);
+            this.snow.particleEmitter.minEmission = this.minSnowIntensity;
+            this.snow.particleEmitter.maxEmission = this.minSnowIntensity;
+            this.rain.particleEmitter.minEmission = this.minRainIntensity;
+            this.rain.particleEmitter.maxEmission = this.minRainIntensity;
+            this.windyLeaves.particleEmitter.minEmission = this.windyLeavesFade;
+            this.windyLeaves.particleEmitter.maxEmission = this.windyLeavesFade;
             if (!(this.butterfliesFade > 0))
             {
-                this.butterfliesFade = (float)(0);
+                this.butterfliesFade = 0;
             }
             if (!(this.dynamicSnowFade > 0.25f))
             {
-                this.dynamicSnowFade = (float)(0.25f);
+                this.dynamicSnowFade = 0.25f;
             }
             if (!(this.minRainIntensity > 0))
             {
-                this.minRainIntensity = (float)(0);
+                this.minRainIntensity = 0;
             }
             if (!(this.minSnowIntensity > 0))
             {
-                this.minSnowIntensity = (float)(0);
+                this.minSnowIntensity = 0;
             }
             if (!(this.minSnowFogIntensity > 0))
             {
-                this.minSnowFogIntensity = (float)(0);
+                this.minSnowFogIntensity = 0;
             }
             if (!(@global.g_SoundVolume > 0))
             {
-                this.rainSound.audio.volume = (float)(0);
-                this.windSound.audio.volume = (float)(0);
-                this.windSnowSound.audio.volume = (float)(0);
+                this.rainSound.audio.volume = 0;
+                this.windSound.audio.volume = 0;
+                this.windSnowSound.audio.volume = 0;
             }
             else
             {
@@ -2678,29 +2678,29 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             ((UniStormThunder_JS) this.GetComponent(typeof(UniStormThunder_JS))).enabled = false;
             if (!(this.stormClouds > 0))
             {
-                this.stormClouds = (float)(0);
+                this.stormClouds = 0;
             }
             if (!(this.minFogIntensity > 0))
             {
-                this.minFogIntensity = (float)(0);
+                this.minFogIntensity = 0;
             }
             if (!(this.fadeStormClouds > 0))
             {
-                this.fadeStormClouds = (float)(0);
+                this.fadeStormClouds = 0;
             }
             if (!(this.time > 0))
             {
-                this.time = (float)(0);
+                this.time = 0;
             }
             this.sun.enabled = true;
             UnityEngine.RenderSettings.fogDensity = (float)(UnityEngine.RenderSettings.fogDensity - 0.00012f * UnityEngine.Time.deltaTime);
             if (!(UnityEngine.RenderSettings.fogDensity > this.fogDensity))
             {
-                UnityEngine.RenderSettings.fogDensity = (float)(this.fogDensity);
+                UnityEngine.RenderSettings.fogDensity = this.fogDensity;
             }
             if (!(this.dayLength < 0) && !(this.dayLength > 15))
             {
-                this.fade = (float)(0);
+                this.fade = 0;
             }
         }
         this.SetFog();
@@ -2716,7 +2716,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         bool toggleCursor = true;
         if (this.timeScrollBar == toggleCursor)
         {
-            this.startTime = (float)(UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float)(20), (float)(20), (float)(200), (float)(30)), this.startTime, (float)(0), 1f));
+            this.startTime = (float)(UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(20, 20, 200, 30), this.startTime, 0, 1f));
         }
         if (this.commandPromptActive == toggleCursor)
         {
