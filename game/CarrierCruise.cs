@@ -230,7 +230,7 @@ public class CarrierCruise : MonoBehaviour
 						@global.MissionCompleted = -4;
 					}
 					break;
-				case -1:
+				case (int)currentMissionState.TIMEOUT:
 					if (this.fighter_script.cameraState == cameraStates.MOVING)
 					{
 						Time.timeScale = 0f;

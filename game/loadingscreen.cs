@@ -5,7 +5,7 @@ using UnityEngine;
 public class loadingscreen : MonoBehaviour {
 
 	public virtual void Start() {
-		loadingStated = false;
+		loadingStarted = false;
 	}
 
 	/// <summary>
@@ -13,8 +13,8 @@ public class loadingscreen : MonoBehaviour {
 	/// frame.
 	/// </summary>
 	public virtual void OnGUI() {
-		if(loadingStated == false) {
-			loadingStated = true;
+		if(loadingStarted == false) {
+			loadingStarted = true;
 			Application.LoadLevel(@global.LoadingLevel);
 		}
 	}
@@ -27,5 +27,5 @@ public class loadingscreen : MonoBehaviour {
 
 	public Transform barfg;
 	AsyncOperation async;
-	bool loadingStated;
+	bool loadingStarted;
 }

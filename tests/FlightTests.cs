@@ -16,7 +16,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J6_the_take_off_starts_braked_on_deck_with_a_full_tank_in_the_saved_weather()
+	public void the_take_off_starts_braked_on_deck_with_a_full_tank_in_the_saved_weather()
 	{
 		Play.Level(0, 0, ("WeatherSunRain", 0), ("WeatherDayNight", 2));
 		var cruise = Play.Get<CarrierCruise>("AircraftCarrierLiaoNing");
@@ -35,7 +35,7 @@ public class FlightTests
 	[Theory]
 	[InlineData(1)]
 	[InlineData(2)]
-	public void J6_airborne_missions_start_at_100_without_gravity_or_brake_with_the_rank_fuel(int mission)
+	public void airborne_missions_start_at_100_without_gravity_or_brake_with_the_rank_fuel(int mission)
 	{
 		Play.Level(mission, 2);
 		Assert.False(Body.useGravity || Play.Hud.IsBrakeOn);
@@ -66,7 +66,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J7_in_camera_state_1_the_carrier_cruises_turns_to_its_waypoint_and_moves_on_to_the_next()
+	public void in_camera_state_1_the_carrier_cruises_turns_to_its_waypoint_and_moves_on_to_the_next()
 	{
 		Play.Level(0, 0);
 		var cruise = Play.Get<CarrierCruise>("AircraftCarrierLiaoNing");
@@ -91,7 +91,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J9_the_take_off_camera_approaches_then_shows_the_hud_and_the_rank_timer()
+	public void the_take_off_camera_approaches_then_shows_the_hud_and_the_rank_timer()
 	{
 		Play.Level(0, 0, ("g_SoundVolume", 0.6f));
 		Assert.Null(Play.HudObject);
@@ -105,7 +105,7 @@ public class FlightTests
 	[Theory]
 	[InlineData(1)]
 	[InlineData(2)]
-	public void J9_airborne_missions_fly_by_with_the_second_sound_for_9_s_then_turn_gravity_on(int mission)
+	public void airborne_missions_fly_by_with_the_second_sound_for_9_s_then_turn_gravity_on(int mission)
 	{
 		Play.Level(mission, 2);
 		var flyBy = (AudioSource)Play.Object("Player").GetComponents(typeof(AudioSource))[1];
@@ -147,7 +147,7 @@ public class FlightTests
 	[InlineData(140.3f, 1f, 0f)]
 	[InlineData(180.3f, 50f, 0f)]
 	[InlineData(30.3f, 0.151f, 500f)]
-	public void J10_lift_follows_the_speed_bands_and_the_stall_force_adds_below_stall_speed(float forward, float weights, float stall)
+	public void lift_follows_the_speed_bands_and_the_stall_force_adds_below_stall_speed(float forward, float weights, float stall)
 	{
 		Play.Level(1);
 		Fly(forward);
@@ -155,7 +155,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J10_speed_is_capped_altitude_grows_fuel_burns_with_the_throttle_and_the_world_follows()
+	public void speed_is_capped_altitude_grows_fuel_burns_with_the_throttle_and_the_world_follows()
 	{
 		Play.Level(1);
 		Fly(400f);
@@ -172,7 +172,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J10_touching_down_parents_the_jet_to_the_carrier_and_lifting_off_frees_it()
+	public void touching_down_parents_the_jet_to_the_carrier_and_lifting_off_frees_it()
 	{
 		Play.Level(1);
 		Play.Do("ground on", "frames 1");
@@ -185,7 +185,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J10_the_rudder_runs_its_states_and_yaws_only_in_the_air()
+	public void the_rudder_runs_its_states_and_yaws_only_in_the_air()
 	{
 		Play.Level(1);
 		Input.Press(KeyCode.LeftArrow);
@@ -212,7 +212,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J11_arrow_keys_claim_the_pedals_and_hand_them_back()
+	public void arrow_keys_claim_the_pedals_and_hand_them_back()
 	{
 		Play.Level(1);
 		Input.Press(KeyCode.LeftArrow);
@@ -226,7 +226,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J11_W_ramps_the_elevator_and_shift_D_ramps_the_roll()
+	public void W_ramps_the_elevator_and_shift_D_ramps_the_roll()
 	{
 		Play.Level(1);
 		Body.totalTorque = Vector3.zero;
@@ -240,7 +240,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J11_G_H_and_B_toggle_gear_hook_and_brake_through_the_hud_and_Escape_pauses()
+	public void G_H_and_B_toggle_gear_hook_and_brake_through_the_hud_and_Escape_pauses()
 	{
 		Play.Level(1);
 		Play.Do("key G", "key H", "key B", "frames 1");
@@ -267,7 +267,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J13_the_hud_throttle_starts_the_engine_and_the_throttle_ramps_to_it()
+	public void the_hud_throttle_starts_the_engine_and_the_throttle_ramps_to_it()
 	{
 		Play.Level(0);
 		var sounds = Play.Fighter.GetComponents(typeof(AudioSource));
@@ -287,7 +287,7 @@ public class FlightTests
 	[Theory]
 	[InlineData(0.2f, -200f)]
 	[InlineData(0.5f, -1450f)]
-	public void J13_thrust_is_quadratic_up_to_0_3_then_linear(float value, float thrust)
+	public void thrust_is_quadratic_up_to_0_3_then_linear(float value, float thrust)
 	{
 		Play.Level(0);
 		Play.Do(Invariant($"send HUD_NGUI OnThrottleChange {value}"));
@@ -298,7 +298,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J13_the_engine_stops_at_zero_or_on_an_empty_tank_and_never_starts_without_fuel()
+	public void the_engine_stops_at_zero_or_on_an_empty_tank_and_never_starts_without_fuel()
 	{
 		Play.Level(0);
 		var shutdown = (AudioSource)Play.Fighter.GetComponents(typeof(AudioSource))[2];
@@ -317,7 +317,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J13_engine_sounds_mute_while_paused_and_jet_engine_follows_the_sound_volume()
+	public void engine_sounds_mute_while_paused_and_jet_engine_follows_the_sound_volume()
 	{
 		Play.Level(0);
 		Play.Do("send HUD_NGUI OnThrottleChange 0.5", "frames 2");
@@ -333,7 +333,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J14_the_hud_swaps_pedal_panels_toggles_gear_only_in_the_air_and_gates_the_throttle()
+	public void the_hud_swaps_pedal_panels_toggles_gear_only_in_the_air_and_gates_the_throttle()
 	{
 		Play.Level(1);
 		var hud = Play.Hud;
@@ -356,7 +356,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J15_the_take_off_tasks_in_order_win_the_mission()
+	public void the_take_off_tasks_in_order_win_the_mission()
 	{
 		Play.Level(0);
 		var carrier = Play.Get<Carrier>("LiaoNing");
@@ -404,7 +404,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void J19_the_won_panel_shows_once_after_the_countdown_stopping_time_and_saving_the_flight()
+	public void the_won_panel_shows_once_after_the_countdown_stopping_time_and_saving_the_flight()
 	{
 		Play.Level(0, 1, ("g_MusicVolume", 0.4f));
 		for (int i = 0; i < 4; i++) Play.Manager.TaskDone();

@@ -5,7 +5,7 @@ using Xunit;
 public class LandingTests
 {
 	[Fact]
-	public void J16_wheels_on_the_roof_then_stopping_win_the_landing_with_the_fuel_left()
+	public void wheels_on_the_roof_then_stopping_win_the_landing_with_the_fuel_left()
 	{
 		Play.Level(1);
 		Play.Do("contact rl_wheel roof");
@@ -41,7 +41,7 @@ public class LandingTests
 	}
 
 	[Fact]
-	public void J17_the_airframe_hitting_the_deck_explodes_shatters_and_only_the_first_crash_counts()
+	public void the_airframe_hitting_the_deck_explodes_shatters_and_only_the_first_crash_counts()
 	{
 		Play.Level(1);
 		Play.Do("velocity 0 -30 -80", "contact body roof 30");
@@ -62,7 +62,7 @@ public class LandingTests
 	[Theory]
 	[InlineData("f_wing")]
 	[InlineData("rr_wheel")]
-	public void J17_airframe_or_wheels_in_the_water_splash(string part)
+	public void airframe_or_wheels_in_the_water_splash(string part)
 	{
 		Play.Level(1);
 		Play.Do($"contact {part} WaterPlane");

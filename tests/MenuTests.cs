@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests
 {
 	[Fact]
-	public void J1_the_logo_initializes_global_and_goes_through_Loading_to_MainMenu()
+	public void the_logo_initializes_global_and_goes_through_Loading_to_MainMenu()
 	{
 		Play.Start(("Mission", 2));
 		Assert.Equal(2, global.Mission);
@@ -19,7 +19,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J2_goto_buttons_switch_windows_and_colliders_and_a_shown_window_rehovers_the_selection()
+	public void goto_buttons_switch_windows_and_colliders_and_a_shown_window_rehovers_the_selection()
 	{
 		Play.Start();
 		Play.ToMenu();
@@ -44,7 +44,7 @@ public class MenuTests
 	static readonly (string, object)[] PilotsABC = { ("PilotCount", 3), ("PilotName0", "A"), ("PilotRank0", 0), ("PilotName1", "B"), ("PilotRank1", 1), ("PilotName2", "C"), ("PilotRank2", 2) };
 
 	[Fact]
-	public void J3_leaving_pilot_select_puts_the_current_pilot_first_saves_and_shows_it()
+	public void leaving_pilot_select_puts_the_current_pilot_first_saves_and_shows_it()
 	{
 		var prefs = Play.NewPrefs(PilotsABC.Append(("CurrentPilot", 2)).ToArray());
 		Play.Start(prefs);
@@ -75,7 +75,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4_the_start_button_starts_hovered_and_the_first_key_alone_unhovers_it()
+	public void the_start_button_starts_hovered_and_the_first_key_alone_unhovers_it()
 	{
 		Play.Start();
 		Play.ToMenu();
@@ -99,7 +99,7 @@ public class MenuTests
 	[InlineData(0, "Level1")]
 	[InlineData(1, "Level2")]
 	[InlineData(2, "Level3")]
-	public void J5_start_game_loads_the_mission_level_through_loading_with_time_running(int mission, string level)
+	public void start_game_loads_the_mission_level_through_loading_with_time_running(int mission, string level)
 	{
 		Play.Start(("Mission", mission));
 		Play.ToMenu();

@@ -16,7 +16,7 @@ public class RefuelTests
 	}
 
 	[Fact]
-	public void J18_refuelling_attaches_fills_and_releases_then_a_deck_landing_and_stop_win()
+	public void refuelling_attaches_fills_and_releases_then_a_deck_landing_and_stop_win()
 	{
 		Play.Level(2);
 		IntoFuelArea();
@@ -101,7 +101,7 @@ public class RefuelTests
 	}
 
 	[Fact]
-	public void J12_on_a_phone_tilt_pitches_and_rolls_around_the_start_tilt()
+	public void on_a_phone_tilt_pitches_and_rolls_around_the_start_tilt()
 	{
 		Play.Level(2, 1, true);
 		Assert.True(Play.Fighter.GetComponent<touch_control>().enabled && !Play.Fighter.GetComponent<keyboard_control>().enabled);
@@ -134,7 +134,7 @@ public class RefuelTests
 	}
 
 	[Fact]
-	public void J12_hud_pedals_steer_only_while_the_keyboard_holds_neither()
+	public void hud_pedals_steer_only_while_the_keyboard_holds_neither()
 	{
 		Play.Level(2, 1, true);
 		global.g_RPedalControledBy = 1;
@@ -146,7 +146,7 @@ public class RefuelTests
 	}
 
 	[Fact]
-	public void J12_in_formation_the_forward_tilt_sets_the_fuel_alignment()
+	public void in_formation_the_forward_tilt_sets_the_fuel_alignment()
 	{
 		Play.Level(2, 1, true);
 		IntoFuelArea();
@@ -155,7 +155,7 @@ public class RefuelTests
 	}
 
 	[Fact]
-	public void J12_the_accelerometer_low_pass_filters_the_events_or_the_reading()
+	public void the_accelerometer_low_pass_filters_the_events_or_the_reading()
 	{
 		Play.Level(2, 1, true);
 		var accelerometer = Play.Fighter.GetComponent<accelerometer>();

@@ -10,7 +10,7 @@ public class WorldTests
 	static UniStormWeatherSystem_JS Storm => Play.Get<UniStormWeatherSystem_JS>("UniStormSystem");
 
 	[Fact]
-	public void J20_the_pause_menu_pauses_resumes_and_opens_and_closes_its_dialogs()
+	public void the_pause_menu_pauses_resumes_and_opens_and_closes_its_dialogs()
 	{
 		Play.Level(0);
 		Play.Do("key Escape");
@@ -38,7 +38,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J20_restart_reloads_the_mission_level_through_loading_and_end_game_returns_to_the_menu()
+	public void restart_reloads_the_mission_level_through_loading_and_end_game_returns_to_the_menu()
 	{
 		Play.Level(1);
 		global.MissionCompleted = -2;
@@ -52,7 +52,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J20_the_legacy_pause_menu_and_the_level_receiver_restart_by_mission_and_exit()
+	public void the_legacy_pause_menu_and_the_level_receiver_restart_by_mission_and_exit()
 	{
 		Play.Level(0);
 		Play.Do("send PauseMenu showPauseMenu");
@@ -69,7 +69,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J21_the_sound_button_at_the_top_right_switches_the_audio_and_back()
+	public void the_sound_button_at_the_top_right_switches_the_audio_and_back()
 	{
 		Play.Level(0);
 		Play.Do("click 600 300");
@@ -81,7 +81,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J22_the_radar_sweeps_and_places_the_carrier_by_the_turned_scaled_offset_within_radius_50()
+	public void the_radar_sweeps_and_places_the_carrier_by_the_turned_scaled_offset_within_radius_50()
 	{
 		Play.Level(0);
 		var sweep = Play.Object("sweep").transform;
@@ -99,7 +99,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J24_the_clock_runs_by_day_length_and_rolls_over_the_day_moon_temperature_and_month()
+	public void the_clock_runs_by_day_length_and_rolls_over_the_day_moon_temperature_and_month()
 	{
 		Play.Level(0);
 		var storm = Storm;
@@ -121,7 +121,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J24_weather_types_fade_over_frames_and_the_thunder_is_on_only_in_the_warm_storm()
+	public void weather_types_fade_over_frames_and_the_thunder_is_on_only_in_the_warm_storm()
 	{
 		Play.Level(0);
 		var storm = Storm;
@@ -143,7 +143,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J24_fog_follows_WeatherClearFog_and_the_colours_follow_the_time_of_day()
+	public void fog_follows_WeatherClearFog_and_the_colours_follow_the_time_of_day()
 	{
 		Play.Level(0);
 		var storm = Storm;
@@ -168,7 +168,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J24_F12_or_two_touches_open_the_prompt_and_a_typed_code_forces_its_weather()
+	public void F12_or_two_touches_open_the_prompt_and_a_typed_code_forces_its_weather()
 	{
 		Play.Level(0);
 		var storm = Storm;
@@ -191,7 +191,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J25_the_sun_flare_shows_only_for_weather_4_to_8()
+	public void the_sun_flare_shows_only_for_weather_4_to_8()
 	{
 		Play.Level(0);
 		var flare = Play.Get<LensFlare>("SunFlare");
@@ -204,7 +204,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J25_J8_island_lights_burn_to_hour_6_and_from_17_deck_lights_before_6_and_from_17()
+	public void J8_island_lights_burn_to_hour_6_and_from_17_deck_lights_before_6_and_from_17()
 	{
 		Play.Level(0);
 		foreach (var (hour, island, deck) in new[] { (3f, true, true), (6.5f, true, false), (12f, false, false), (17.5f, true, true) })
@@ -218,14 +218,14 @@ public class WorldTests
 	[Theory]
 	[InlineData(0, CameraClearFlags.SolidColor)]
 	[InlineData(1, CameraClearFlags.Skybox)]
-	public void J25_the_camera_clears_to_a_solid_colour_when_the_skybox_is_off(int skybox, CameraClearFlags flags)
+	public void the_camera_clears_to_a_solid_colour_when_the_skybox_is_off(int skybox, CameraClearFlags flags)
 	{
 		Play.Level(0, 0, ("g_UseSkybox", skybox));
 		Assert.Equal(flags, Play.Get<Camera>("Player").clearFlags);
 	}
 
 	[Fact]
-	public void J25_the_target_arrow_spins_and_bobs_between_2_and_4()
+	public void the_target_arrow_spins_and_bobs_between_2_and_4()
 	{
 		Play.Level(0);
 		var arrow = Play.Object("arrow").transform;
@@ -237,7 +237,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J8_catapult_and_elevator_clips_follow_their_states_and_the_take_off_position()
+	public void catapult_and_elevator_clips_follow_their_states_and_the_take_off_position()
 	{
 		Play.Level(0, 0);
 		var carrier = Play.Get<Carrier>("LiaoNing");
@@ -256,7 +256,7 @@ public class WorldTests
 	[Theory]
 	[InlineData(1, 1, 2)]
 	[InlineData(2, 0, 0)]
-	public void J8_grey_clouds_are_spawned_only_below_weather_2(int sunRain, int least, int most)
+	public void grey_clouds_are_spawned_only_below_weather_2(int sunRain, int least, int most)
 	{
 		Play.Level(0, 0, ("WeatherSunRain", sunRain));
 		Assert.InRange(Engine.Objects.Count(o => o.name == "clouds_grey"), least, most);
