@@ -559,8 +559,8 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         // at the rollover further down, after this test, so it can read 32 for one frame.
         if (this.dayCounter >= 32)
         {
-            this.dayCounter = (int)(this.dayCounter % 32);
-            this.monthCounter = (int)(this.monthCounter + 1);
+            this.dayCounter = this.dayCounter % 32;
+            this.monthCounter = this.monthCounter + 1;
         }
         // Season by month: 2–4 spring, 5–7 summer, 8–10 fall, 11 and above or 1 winter.
         // WeatherForecaster runs once per frame from whichever block matches. At month 0 or below
@@ -616,7 +616,7 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
                 Touch touch = touches[i];
                 if (touch.phase != TouchPhase.Canceled && touch.phase != TouchPhase.Ended)
                 {
-                    fingers = (int)(fingers + 1);
+                    fingers = fingers + 1;
                 }
             }
             if (fingers == 2)
@@ -656,12 +656,12 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
             this.startTime = 0;
             this.calculate2 = 0;
             this.Hour = 0;
-            this.dayCounter = (int)(this.dayCounter + 1);
-            this.forceStorm = (int)(this.forceStorm + 1);
-            this.moonPhaseCalculator = (int)(this.moonPhaseCalculator + 1);
+            this.dayCounter = this.dayCounter + 1;
+            this.forceStorm = this.forceStorm + 1;
+            this.moonPhaseCalculator = this.moonPhaseCalculator + 1;
             if (this.weatherForecaster == 3 || this.weatherForecaster == 2 || this.weatherForecaster == 12)
             {
-                this.changeWeather = (int)(this.changeWeather + 1);
+                this.changeWeather = this.changeWeather + 1;
             }
             // Temperature is rolled once per day with exclusive upper bounds: spring 45..59,
             // summer 80..99, fall 40..59, winter 15..39. Only the winter roll can reach 32 or
@@ -756,9 +756,9 @@ public class UniStormWeatherSystem_JS : MonoBehaviour
         // tests, so month 13 counts as winter for one frame.
         if (this.monthCounter > 12)
         {
-            this.monthCounter = (int)(this.monthCounter % 13);
-            this.yearCounter = (int)(this.yearCounter + 1);
-            this.monthCounter = (int)(this.monthCounter + 1);
+            this.monthCounter = this.monthCounter % 13;
+            this.yearCounter = this.yearCounter + 1;
+            this.monthCounter = this.monthCounter + 1;
         }
         // A change needs weatherOdds to equal the configured chance exactly. Per roll that is 1 in
         // 80 for a setting of 20, 1 in 60 for 40, 1 in 40 for 60, 1 in 20 for 80. So a higher
